@@ -1456,7 +1456,7 @@ public class Vectrosity_Shell : MonoBehaviour {
 
 
 		}
-		else if (va.myNuc.myMolecule.moleculeType == MoleculeType.none) 
+		else if (va.myNuc.myMolecule.moleculeType == MoleculeType.NONE) 
 		{
 			
 			// Only two slots. A third electron would index past the array in Update.

@@ -1,0 +1,342 @@
+// Unity's part at run time: builds the scenes, runs fixed 1/30 s frames and answers typed
+// commands (send, type, pointer, key, wait, frames, show, prefs, quit). Tests drive the same class.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class GameHost
+{
+	TextWriter output;
+	public bool Quit { get; private set; }
+
+	/// <summary>Builds the boot scene and steps frames until MainScene has started (title screen).</summary>
+	/// With announce set, the loading screen (after its first frame) and the title screen are printed.
+	public GameHost(int seed = 1, string prefsPath = null, bool god = false, bool wide = false, TextWriter log = null, bool announce = false)
+	{
+		output = log ?? Console.Out;
+		Engine.Reset();
+		Debug.Output = line => output.WriteLine(line);
+		if (prefsPath != null) PlayerPrefs.FilePath = prefsPath;
+		UnityEngine.Random.InitState(seed);
+		Screen.SetResolution(wide ? 1280 : 1024, wide ? 720 : 768, false);
+		LevelData.isChallenge = true;
+		SceneBuilder.GodMode = god;
+		SceneBuilder.Menu = null;
+		SceneBuilder.Gl = null;
+
+		Engine.BuildingAssets = true;
+		try { Prefabs.BuildAll(); } finally { Engine.BuildingAssets = false; }
+		SceneManager.Register("Boot", SceneBuilder.BuildBoot);
+		SceneManager.Register("MainScene", SceneBuilder.BuildMain);
+		SceneManager.LoadScene("Boot");
+		Step();
+		if (announce) output.WriteLine(Show());
+		for (int i = 0; i < 600 && SceneBuilder.Menu == null; i++) Step();
+		if (SceneBuilder.Menu == null) throw new InvalidOperationException("MainScene did not load");
+		if (announce) output.WriteLine(Show());
+	}
+
+	/// <summary>Sets where log lines and answers go (a test's writer, for example).</summary>
+	public void SetOutput(TextWriter w) { output = w; }
+
+	/// <summary>One frame; a game exception is printed, not thrown, so a session can go on.</summary>
+	public void Step()
+	{
+		try { Engine.Step(); }
+		catch (Exception e) { output.WriteLine("[exception] " + Describe(e)); }
+	}
+
+	public void Frames(int n) { for (int i = 0; i < n; i++) Step(); }
+
+	static string Describe(Exception e)
+	{
+		string where = "";
+		if (e.StackTrace != null) {
+			string first = e.StackTrace.Split('\n').FirstOrDefault(l => l.Contains(" in ")) ?? e.StackTrace.Split('\n')[0];
+			where = " " + first.Trim();
+		}
+		return e.GetType().Name + ": " + e.Message + where;
+	}
+
+	/// <summary>Reads commands until quit or end of input, printing each answer.</summary>
+	public void Run(TextReader input, TextWriter w)
+	{
+		output = w;
+		string line;
+		while (!Quit && (line = input.ReadLine()) != null) {
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			string answer = Execute(line);
+			if (!string.IsNullOrEmpty(answer)) w.WriteLine(answer);
+			w.Flush();
+		}
+	}
+
+	public string Execute(string line)
+	{
+		string[] p = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (p.Length == 0) return "";
+		try {
+			switch (p[0].ToLowerInvariant()) {
+			case "send": return Send(line, p);
+			case "type": return Type(line, p);
+			case "pointer": return Pointer(p);
+			case "key": return Key(p);
+			case "wait": {
+				float s = float.Parse(Arg(p, 1), CultureInfo.InvariantCulture);
+				int n = Mathf.RoundToInt(s / Engine.FrameTime);
+				Frames(n);
+				return "ok (" + n + " frames)";
+			}
+			case "frames": Frames(int.Parse(Arg(p, 1))); return "ok";
+			case "show": return Show();
+			case "prefs": return Prefs();
+			case "quit": Quit = true; return "bye";
+			default: return "error: unknown command '" + p[0] + "' (send, type, pointer, key, wait, frames, show, prefs, quit)";
+			}
+		}
+		catch (Exception e) { return "error: " + Describe(e); }
+	}
+
+	static string Arg(string[] p, int i)
+	{
+		if (i >= p.Length) throw new ArgumentException("missing argument");
+		return p[i];
+	}
+
+	// ---------------- send / type ----------------
+	string Send(string line, string[] p)
+	{
+		GameObject go = FindObject(Arg(p, 1));
+		string method = Arg(p, 2);
+		// The argument is the rest of the line, so it may hold spaces.
+		string arg = p.Length > 3 ? RestOf(line, 3) : null;
+		go.SendMessage(method, arg, SendMessageOptions.RequireReceiver);
+		Step();
+		return "ok";
+	}
+
+	string Type(string line, string[] p)
+	{
+		GameObject go = FindObject(Arg(p, 1));
+		UIInput input = go.GetComponent<UIInput>();
+		if (input == null) return "error: " + go.name + " has no UIInput";
+		string text = p.Length > 2 ? RestOf(line, 2) : "";
+		input.value = text;
+		Action<string> cb;
+		if (SceneBuilder.InputCallbacks.TryGetValue(input, out cb)) cb(text);
+		Step();
+		return "ok";
+	}
+
+	static string RestOf(string line, int fromToken)
+	{
+		string s = line.Trim();
+		for (int i = 0; i < fromToken; i++) {
+			int sp = s.IndexOfAny(new[] { ' ', '\t' });
+			s = sp < 0 ? "" : s.Substring(sp).TrimStart();
+		}
+		return s;
+	}
+
+	/// <summary>
+	/// "name" or "name[n]": the n-th active object of that name, in hierarchy order. If no object
+	/// has that name, objects carrying a component of that type name are taken.
+	/// </summary>
+	public static GameObject FindObject(string spec)
+	{
+		string name = spec;
+		int index = 0;
+		int b = spec.IndexOf('[');
+		if (b > 0 && spec.EndsWith("]")) {
+			name = spec.Substring(0, b);
+			index = int.Parse(spec.Substring(b + 1, spec.Length - b - 2));
+		}
+		List<GameObject> all = Engine.AllGameObjects().Where(g => g.activeInHierarchy).ToList();
+		List<GameObject> hits = all.Where(g => g.name == name).ToList();
+		if (hits.Count == 0) hits = all.Where(g => g.GetComponents<Component>().Any(c => c != null && c.GetType().Name == name)).ToList();
+		if (hits.Count == 0) throw new ArgumentException("no active object named " + name);
+		if (index < 0 || index >= hits.Count) throw new ArgumentException(name + "[" + index + "]: only " + hits.Count + " active");
+		return hits[index];
+	}
+
+	// ---------------- pointer / keys ----------------
+	string Pointer(string[] p)
+	{
+		string what = Arg(p, 1).ToLowerInvariant();
+		if (what == "up") {
+			UnityEngine.Input.SetMouseButton(0, false);
+			Step();
+			return "ok";
+		}
+		float x = float.Parse(Arg(p, 2), CultureInfo.InvariantCulture);
+		float y = float.Parse(Arg(p, 3), CultureInfo.InvariantCulture);
+		Camera cam = SceneBuilder.GameCam;
+		Vector3 screen = cam.WorldToScreenPoint(new Vector3(x, y, 0f));
+		UnityEngine.Input.SetMousePosition(new Vector3(screen.x, screen.y, 0f));
+		if (what == "down") UnityEngine.Input.SetMouseButton(0, true);
+		else if (what != "move") return "error: pointer down|move <x> <y> or pointer up";
+		Step();
+		return "ok";
+	}
+
+	string Key(string[] p)
+	{
+		string what = Arg(p, 1).ToLowerInvariant();
+		KeyCode k = (KeyCode)Enum.Parse(typeof(KeyCode), Arg(p, 2), true);
+		if (what != "down" && what != "up") return "error: key down|up <KeyCode>";
+		UnityEngine.Input.SetKey(k, what == "down");
+		Step();
+		return "ok";
+	}
+
+	// ---------------- show / prefs ----------------
+	public string Show()
+	{
+		StringBuilder sb = new StringBuilder();
+		MenuControl mc = SceneBuilder.Menu;
+		List<string> screens = new List<string>();
+		foreach (GameObject s in Screens(mc)) if (s != null && s.activeInHierarchy) screens.Add(s.name);
+		if (mc == null) sb.AppendLine("screens: (loading)");
+		else sb.AppendLine("screens: " + (screens.Count == 0 ? "(none)" : string.Join(", ", screens)));
+
+		sb.AppendLine("labels:");
+		foreach (GameObject g in Engine.AllGameObjects()) {
+			if (!g.activeInHierarchy) continue;
+			UILabel l = g.GetComponent<UILabel>();
+			if (l != null && l.enabled && !string.IsNullOrEmpty(l.text)) sb.AppendLine("  " + PathOf(g) + ": " + OneLine(l.text));
+			UnityEngine.UI.Text t = g.GetComponent<UnityEngine.UI.Text>();
+			if (t != null && !string.IsNullOrEmpty(t.text)) sb.AppendLine("  " + PathOf(g) + ": " + OneLine(t.text));
+		}
+
+		GameLoop gl = SceneBuilder.Gl;
+		if (gl != null && gl.gameObject.activeInHierarchy && gl.ld != null && gl.ld.currentInfo != null) ShowBoard(sb, gl);
+		return sb.ToString().TrimEnd();
+	}
+
+	static IEnumerable<GameObject> Screens(MenuControl mc)
+	{
+		if (mc == null) yield break;
+		yield return mc.titleMenu; yield return mc.aboutMenu; yield return mc.winCompleteMenu; yield return mc.maxMenu;
+		yield return mc.minMenu; yield return mc.wonMenu; yield return mc.innerMenu; yield return mc.menuBar; yield return mc.popUpScreen;
+		if (mc.flc != null) yield return mc.flc.gameObject;
+		if (mc.lmc != null) yield return mc.lmc.gameObject;
+		if (mc.lmcW != null) yield return mc.lmcW.gameObject;
+		if (mc.editorScreen != null) yield return mc.editorScreen.gameObject;
+		if (mc.shareScreen != null) yield return mc.shareScreen.gameObject;
+		if (mc.loadScreen != null) yield return mc.loadScreen.gameObject;
+		if (mc.sc != null) yield return mc.sc.gameObject;
+		if (mc.qs != null) yield return mc.qs.gameObject;
+		if (mc.unlockedScreen != null) yield return mc.unlockedScreen.gameObject;
+	}
+
+	static string PathOf(GameObject g)
+	{
+		Transform parent = g.transform.parent;
+		return parent == null ? g.name : parent.gameObject.name + "/" + g.name;
+	}
+
+	static string OneLine(string s) { return s.Replace("\r", "").Replace("\n", "\\n"); }
+
+	static char Symbol(int code)
+	{
+		if (code == 0) return '.';
+		if (code == 1) return '#';
+		if (code == 2) return 'G';
+		if (code == 3) return '^';
+		if ((code >= 4 && code <= 9) || (code >= 204 && code <= 209)) return '.';
+		if (code >= 10 && code <= 15) return 'n';
+		if (code == 22 || code == 23 || (code >= 120 && code <= 128)) return 'L';
+		if ((code >= 30 && code <= 41)) return 'g';
+		if ((code >= 130 && code <= 141)) return 'm';
+		if (code == 51) return 's';
+		if (code == 52) return 'w';
+		if (code >= 70 && code <= 72) return 'x';
+		if (code >= 80 && code <= 87) return 'f';
+		if (code == 90) return 'b';
+		if (code == 100) return '=';
+		if (code == 101) return 't';
+		if (code == 102) return 'e';
+		if (code >= 190 && code <= 193) return 'B';
+		if (code >= 200 && code <= 203) return 'k';
+		if (code >= 300 && code <= 327) return 'S';
+		if (code == 328) return 'i';
+		if (code == 329) return 'h';
+		if (code == 330) return 'c';
+		return '?';
+	}
+
+	const string Legend = "legend: # wall  . floor  G goal  ^ spikes  x timed spikes  i sign  s switch  w switch wall  L laser token  e electron coin  b laser button  g/m electron gun  n nanosphere  k sliding block  S blocker  f filter  t/B STM track/button  = surface  h/c hot/cold  @ player  o other nucleus  ? other";
+
+	static void ShowBoard(StringBuilder sb, GameLoop gl)
+	{
+		LevelDrawing ld = gl.ld;
+		int[] info = ld.currentInfo;
+		char[,] grid = new char[20, 15];
+		for (int i = 0; i < info.Length && i < 300; i++) grid[i % 20, i / 20] = Symbol(info[i]);
+
+		List<Nucleus> nuclei = new List<Nucleus>();
+		if (gl.nArray != null) foreach (Nucleus n in gl.nArray) if (n != null && n.gameObject.activeInHierarchy) nuclei.Add(n);
+		foreach (Nucleus n in nuclei) {
+			int tx, ty;
+			TileOf(ld, n.transform.position, out tx, out ty);
+			if (tx >= 0 && tx < 20 && ty >= 0 && ty < 15) grid[tx, ty] = n.isPlayer ? '@' : (grid[tx, ty] == '@' ? '@' : 'o');
+		}
+
+		sb.AppendLine("level: cat " + gl.catNow + " lev " + gl.levelNow + "  playing: " + gl.playing);
+		sb.AppendLine("board (row 14 at top, column 0 at left):");
+		for (int y = 14; y >= 0; y--) {
+			StringBuilder row = new StringBuilder();
+			row.Append(y.ToString().PadLeft(3)).Append(' ');
+			for (int x = 0; x < 20; x++) row.Append(grid[x, y]);
+			sb.AppendLine(row.ToString());
+		}
+		sb.AppendLine("    " + string.Concat(Enumerable.Range(0, 20).Select(x => (char)('0' + x % 10))));
+		sb.AppendLine(Legend);
+
+		List<Molecule> mols = new List<Molecule>();
+		foreach (Nucleus n in nuclei) if (n.myMolecule != null && !mols.Contains(n.myMolecule)) mols.Add(n.myMolecule);
+		int k = 0;
+		foreach (Molecule m in mols) {
+			StringBuilder ms = new StringBuilder();
+			ms.Append("molecule " + (k++) + ": " + m.moleculeType + (m.containsPlayer ? " (player)" : "") + " electrons " + m.electronCount + " muons " + m.muonCount + " heat " + m.heatEnergy + " nuclei");
+			foreach (Nucleus n in nuclei) {
+				if (n.myMolecule != m) continue;
+				int tx, ty;
+				TileOf(ld, n.transform.position, out tx, out ty);
+				Vector3 w = n.transform.position;
+				ms.Append(" [" + (n.isPlayer ? "player " : "") + "p" + n.protonCount + " tile (" + tx + "," + ty + ") at (" + F(w.x) + "," + F(w.y) + ")]");
+			}
+			sb.AppendLine(ms.ToString());
+		}
+		Nucleus pl = gl.thePlayer;
+		if (pl != null && pl.gameObject.activeInHierarchy) {
+			int tx, ty;
+			TileOf(ld, pl.transform.position, out tx, out ty);
+			sb.AppendLine("player: tile (" + tx + "," + ty + ") at (" + F(pl.transform.position.x) + "," + F(pl.transform.position.y) + ")");
+		} else sb.AppendLine("player: none");
+	}
+
+	static void TileOf(LevelDrawing ld, Vector3 world, out int tx, out int ty)
+	{
+		Vector3 local = ld.transform.InverseTransformPoint(world);
+		Vector2 ij = LevelDrawing.localPositionToIJ(new Vector2(local.x, local.y));
+		tx = Mathf.FloorToInt(ij.x);
+		ty = Mathf.FloorToInt(ij.y);
+	}
+
+	static string F(float v) { return v.ToString("0.00", CultureInfo.InvariantCulture); }
+
+	public string Prefs()
+	{
+		StringBuilder sb = new StringBuilder();
+		sb.AppendLine("prefs (" + PlayerPrefs.FilePath + "):");
+		foreach (KeyValuePair<string, string> kv in PlayerPrefs.Snapshot()) sb.AppendLine("  " + kv.Key + " = " + OneLine(kv.Value));
+		return sb.ToString().TrimEnd();
+	}
+}
