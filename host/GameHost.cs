@@ -21,11 +21,13 @@ public class GameHost
 		output = log ?? Console.Out;
 		Engine.Reset();
 		Debug.Output = line => output.WriteLine(line);
-		if (prefsPath != null) PlayerPrefs.FilePath = prefsPath;
+		// Setting the path (again) makes PlayerPrefs read the file afresh.
+		PlayerPrefs.FilePath = prefsPath ?? PlayerPrefs.FilePath;
 		UnityEngine.Random.InitState(seed);
 		Screen.SetResolution(wide ? 1280 : 1024, wide ? 720 : 768, false);
 		LevelData.isChallenge = true;
 		SceneBuilder.GodMode = god;
+		HostInput.Clear();
 		SceneBuilder.Menu = null;
 		SceneBuilder.Gl = null;
 
@@ -116,9 +118,7 @@ public class GameHost
 		string method = Arg(p, 2);
 		// The argument is the rest of the line, so it may hold spaces.
 		string arg = p.Length > 3 ? RestOf(line, 3) : null;
-		go.SendMessage(method, arg, SendMessageOptions.RequireReceiver);
-		Step();
-		return "ok";
+		return InFrame(() => go.SendMessage(method, arg, SendMessageOptions.RequireReceiver));
 	}
 
 	string Type(string line, string[] p)
@@ -127,11 +127,25 @@ public class GameHost
 		UIInput input = go.GetComponent<UIInput>();
 		if (input == null) return "error: " + go.name + " has no UIInput";
 		string text = p.Length > 2 ? RestOf(line, 2) : "";
-		input.value = text;
-		Action<string> cb;
-		if (SceneBuilder.InputCallbacks.TryGetValue(input, out cb)) cb(text);
+		return InFrame(() => {
+			input.value = text;
+			Action<string> cb;
+			if (SceneBuilder.InputCallbacks.TryGetValue(input, out cb)) cb(text);
+		});
+	}
+
+	/// <summary>Runs the action in the next frame's Update phase (HostInput), then the rest of that frame.</summary>
+	public string InFrame(Action a)
+	{
+		Exception failed = null;
+		bool ran = false;
+		HostInput.Post(() => {
+			ran = true;
+			try { a(); } catch (Exception e) { failed = e; }
+		});
 		Step();
-		return "ok";
+		if (!ran) { HostInput.Clear(); return "error: the frame did not deliver the input"; }
+		return failed == null ? "ok" : "error: " + Describe(failed);
 	}
 
 	static string RestOf(string line, int fromToken)

@@ -62,6 +62,7 @@ public static class SceneBuilder
 		mc.theUIRoot = uiRoot.AddComponent<UIRoot>();
 		GameObject nguiCamGO = Kit.Obj("Camera", uiRoot);
 		Camera nguiCam = nguiCamGO.AddComponent<Camera>();
+		nguiCamGO.AddComponent<HostInput>();
 		nguiCam.orthographic = true;
 		nguiCam.orthographicSize = 1f;
 		mc.nguiCam = nguiCam;

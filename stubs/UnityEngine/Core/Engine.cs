@@ -168,6 +168,18 @@ namespace UnityEngine
 			c.destroyed = true;
 		}
 
+		// As Unity's serialization does for a new script instance: null public strings, arrays and lists start empty.
+		internal static void SerializedDefaults(Object o)
+		{
+			foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
+				if (f.IsInitOnly || f.GetValue(o) != null) continue;
+				Type t = f.FieldType;
+				if (t == typeof(string)) f.SetValue(o, "");
+				else if (t.IsArray && t.GetArrayRank() == 1) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));
+				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(t));
+			}
+		}
+
 		// Message dispatch by reflection, as Unity finds its messages: any visibility, 0 or 1 parameter.
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static MethodInfo Find(Type t, string name, bool withArg)

@@ -45,6 +45,7 @@ namespace UnityEngine
 		public Component AddComponent(Type t)
 		{
 			Component c = (Component)Activator.CreateInstance(t, true);
+			Engine.SerializedDefaults(c);
 			c.Attach(this);
 			components.Add(c);
 			c.OnAddedToGameObject();

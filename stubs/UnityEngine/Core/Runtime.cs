@@ -20,6 +20,7 @@ namespace UnityEngine
 		public static ScriptableObject CreateInstance(Type t)
 		{
 			ScriptableObject so = (ScriptableObject)Activator.CreateInstance(t, true);
+			Engine.SerializedDefaults(so);
 			Engine.Call(so, "Awake", null);
 			return so;
 		}
