@@ -43,9 +43,6 @@ public class GameHost
 		if (announce) output.WriteLine(Show());
 	}
 
-	/// <summary>Sets where log lines and answers go (a test's writer, for example).</summary>
-	public void SetOutput(TextWriter w) { output = w; }
-
 	/// <summary>One frame; a game exception is printed, not thrown, so a session can go on.</summary>
 	public void Step()
 	{

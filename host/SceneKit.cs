@@ -145,17 +145,4 @@ public static class Kit
 		Fill(c, skip);
 		return c;
 	}
-
-	/// <summary>Lists null public fields of the game's own component types, for checking a build.</summary>
-	public static IEnumerable<string> Unwired(Component c)
-	{
-		for (Type k = c.GetType(); k != null && k != typeof(MonoBehaviour); k = k.BaseType) {
-			foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)) {
-				if (f.IsInitOnly || f.IsLiteral) continue;
-				if (!typeof(Component).IsAssignableFrom(f.FieldType) && !typeof(GameObject).IsAssignableFrom(f.FieldType)) continue;
-				Object v = f.GetValue(c) as Object;
-				if (v == null) yield return c.GetType().Name + "." + f.Name;
-			}
-		}
-	}
 }
