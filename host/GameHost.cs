@@ -226,7 +226,7 @@ public class GameHost
 		}
 
 		GameLoop gl = SceneBuilder.Gl;
-		if (gl != null && gl.gameObject.activeInHierarchy && gl.ld != null && gl.ld.currentInfo != null) ShowBoard(sb, gl);
+		if (gl != null && gl.gameObject.activeInHierarchy && gl.ld != null && gl.ld.currentInfo != null && gl.ld.currentInfo.Length >= 300) ShowBoard(sb, gl);
 		return sb.ToString().TrimEnd();
 	}
 

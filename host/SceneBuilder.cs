@@ -156,7 +156,7 @@ public static class SceneBuilder
 		mc.sunbeamsGO = Kit.Obj("Sunbeams", uiRoot);
 
 		GameObject title = Kit.Obj("TitleMenu", uiRoot);
-		Kit.Label(title, "TitleLabel", "Bond Breaker");
+		Kit.Label(title, "TitleLabel", "Title");
 		Kit.Button(title, "PlayButton", "Play");
 		Kit.Button(title, "AboutButton", "About");
 		Kit.Button(title, "ServerButton", "Server Levels");
