@@ -216,6 +216,15 @@ public class GameHost
 		if (mc == null) sb.AppendLine("screens: (loading)");
 		else sb.AppendLine("screens: " + (screens.Count == 0 ? "(none)" : string.Join(", ", screens)));
 
+		// A lesson or choice screen over the board, with the frame it shows.
+		foreach (GameObject g in Engine.AllGameObjects()) {
+			if (g.transform.parent != null || !g.activeInHierarchy) continue;
+			if (g.GetComponent<Instruction>() == null && g.GetComponent<LessonTime>() == null && g.GetComponent<Lesson_Generic>() == null) continue;
+			List<string> frames = new List<string>();
+			foreach (Transform c in g.transform) if (c.gameObject.activeSelf && c.name.ToLowerInvariant().Contains("frame") && c.name != "notAFrame"
+				&& (c.childCount == 0 || c.Cast<Transform>().Any(k => k.gameObject.activeSelf))) frames.Add(c.name);
+			sb.AppendLine("lesson: " + g.name + (frames.Count > 0 ? " showing " + string.Join(", ", frames) : ""));
+		}
 		sb.AppendLine("labels:");
 		foreach (GameObject g in Engine.AllGameObjects()) {
 			if (!g.activeInHierarchy) continue;
@@ -224,6 +233,11 @@ public class GameHost
 			UnityEngine.UI.Text t = g.GetComponent<UnityEngine.UI.Text>();
 			if (t != null && !string.IsNullOrEmpty(t.text)) sb.AppendLine("  " + PathOf(g) + ": " + OneLine(t.text));
 		}
+
+		// Level buttons showing their won checkmark, by label.
+		List<string> won = Engine.AllGameObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<LevelButtonControl>())
+			.Where(b => b != null && b.checkmark != null && b.checkmark.gameObject.activeSelf).Select(b => b.myLabel.text).ToList();
+		if (won.Count > 0) sb.AppendLine("checkmarked: " + string.Join(", ", won));
 
 		GameLoop gl = SceneBuilder.Gl;
 		if (gl != null && gl.gameObject.activeInHierarchy && gl.ld != null && gl.ld.currentInfo != null && gl.ld.currentInfo.Length >= 300) ShowBoard(sb, gl);

@@ -39,6 +39,7 @@ public static class Prefabs
 		BuildMenuItems();
 		BuildEditor();
 		BuildBonus();
+		Lessons.Build();
 	}
 
 	static readonly string[] atlasNames = {

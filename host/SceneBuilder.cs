@@ -233,7 +233,9 @@ public static class SceneBuilder
 		ec.ss = ss;
 		ec.ls = ls;
 		ec.theAtlas = Prefabs.Atlas;
-		ec.invalidBar = UnlockedBar(edScreen, "InvalidBar");
+		// Over every screen: the load screen and the server page flash it too (loadHit).
+		ec.invalidBar = UnlockedBar(uiRoot, "InvalidBar");
+		ec.invalidBar.labelIs.text = "Invalid level code";
 		ec.theScrollView = Kit.Obj("ScrollView", edScreen);
 		ec.pickerHolder = Kit.Obj("PickerHolder", ec.theScrollView).transform;
 		ec.highlight = Kit.Obj("highlight", ec.pickerHolder.gameObject);

@@ -37,6 +37,7 @@ public class GameLoop : MonoBehaviour {
 	public GameObject pathMarker;		// may be null: no steering marker
 	public GameObject electronPrefab;	// carries ElectronMoving, tag "ElectronSpot"
 	public List<LessonEntry> lessons = new List<LessonEntry>();
+	public GameObject choicePrefab;		// LessonTime with isChoice and two ChallengeButtonResponse buttons
 
 	// assets
 	public Sprite spikeOn;
@@ -457,7 +458,31 @@ public class GameLoop : MonoBehaviour {
 			menuC.showMinFromLevel();
 			return;
 		}
+		// Leaving a basic category whose challenge twin is open: the player picks the track.
+		if (!LevelData.isChallenge && nx[0] != catNow && choicePrefab != null && nx[0] < topicNames.Length
+			&& catNow < menuC.playedList_challenge.Count && menuC.playedList_challenge[catNow].Count > 0
+			&& menuC.playedList_challenge[catNow][0] > 0) {
+			showChoice(nx[0]);
+			return;
+		}
 		menuC.levelHit(nx[0], nx[1]);
+	}
+
+	/// <summary>
+	/// The basic list headers (FullListControl.cs:222) as ChallengeButtonResponse.setIt names them.
+	/// </summary>
+	static readonly string[] topicNames = { "atoms", "molecules", "lasers", "heat", "oxygen", "polar", "STMs" };
+
+	/// <summary>
+	/// Over the won board: the easy button names the next basic category, the hard one this
+	/// category's challenge version; easyHardChoiceMade goes on from there.
+	/// </summary>
+	void showChoice (int nextCat) {
+		menuC.wonMenu.SetActive(false);
+		currentLesson = Instantiate(choicePrefab) as GameObject;
+		LessonTime lt = currentLesson.GetComponent<LessonTime>();
+		lt.gl = this;
+		lt.setChallengeButtons(topicNames[nextCat], topicNames[catNow]);
 	}
 
 	public void prevHit () {
