@@ -157,7 +157,8 @@ public class GameHost
 
 	/// <summary>
 	/// "name" or "name[n]": the n-th active object of that name, in hierarchy order. If no object
-	/// has that name, objects carrying a component of that type name are taken.
+	/// has that name, objects carrying a component of that type name are taken; if none is
+	/// active, the inactive ones.
 	/// </summary>
 	public static GameObject FindObject(string spec)
 	{
@@ -168,10 +169,16 @@ public class GameHost
 			name = spec.Substring(0, b);
 			index = int.Parse(spec.Substring(b + 1, spec.Length - b - 2));
 		}
-		List<GameObject> all = Engine.AllGameObjects().Where(g => g.activeInHierarchy).ToList();
-		List<GameObject> hits = all.Where(g => g.name == name).ToList();
-		if (hits.Count == 0) hits = all.Where(g => g.GetComponents<Component>().Any(c => c != null && c.GetType().Name == name)).ToList();
-		if (hits.Count == 0) throw new ArgumentException("no active object named " + name);
+		Func<IEnumerable<GameObject>, List<GameObject>> match = all => {
+			List<GameObject> h = all.Where(g => g.name == name).ToList();
+			if (h.Count == 0) h = all.Where(g => g.GetComponents<Component>().Any(c => c != null && c.GetType().Name == name)).ToList();
+			return h;
+		};
+		List<GameObject> hits = match(Engine.AllGameObjects().Where(g => g.activeInHierarchy).ToList());
+		// A wired button reaches its target even on a hidden screen (NGUI calls it directly), e.g.
+		// the in-level share button's EditorControl.showCode: then inactive objects are taken.
+		if (hits.Count == 0) hits = match(Engine.AllGameObjects().ToList());
+		if (hits.Count == 0) throw new ArgumentException("no object named " + name);
 		if (index < 0 || index >= hits.Count) throw new ArgumentException(name + "[" + index + "]: only " + hits.Count + " active");
 		return hits[index];
 	}

@@ -133,6 +133,9 @@ public class GameLoop : MonoBehaviour {
 
 			LevelSetup theLS = ld.lm.fetchLevelSetup(catNow, levelNow);
 			if (theLS != null) {
+				// addLevelFromString leaves author unset, so a reloaded or loaded level takes it
+				// from its text here; toEditScreen and editsToLM read currentLevel.author.
+				if (string.IsNullOrEmpty(theLS.author)) theLS.author = ld.lm.fetchAuthor(catNow, levelNow);
 				ld.lm.setLevelSetupMade(theLS);
 			}
 
@@ -474,11 +477,13 @@ public class GameLoop : MonoBehaviour {
 	static readonly string[] topicNames = { "atoms", "molecules", "lasers", "heat", "oxygen", "polar", "STMs" };
 
 	/// <summary>
-	/// Over the won board: the easy button names the next basic category, the hard one this
+	/// Over the finished board: the easy button names the next basic category, the hard one this
 	/// category's challenge version; easyHardChoiceMade goes on from there.
 	/// </summary>
 	void showChoice (int nextCat) {
+		playing = false;
 		menuC.wonMenu.SetActive(false);
+		menuC.lmc.gameObject.SetActive(false);
 		currentLesson = Instantiate(choicePrefab) as GameObject;
 		LessonTime lt = currentLesson.GetComponent<LessonTime>();
 		lt.gl = this;
