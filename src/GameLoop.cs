@@ -130,12 +130,13 @@ public class GameLoop : MonoBehaviour {
 			nArray.Clear();
 			iArray.Clear();
 			sArray.Clear();
+			// A lesson still up from the board left (next/prev, or the editor's next/prev, which
+			// plays the edited level first) would otherwise stay on screen.
+			if (currentLesson != null) Destroy(currentLesson);
+			currentLesson = null;
 
 			LevelSetup theLS = ld.lm.fetchLevelSetup(catNow, levelNow);
 			if (theLS != null) {
-				// addLevelFromString leaves author unset, so a reloaded or loaded level takes it
-				// from its text here; toEditScreen and editsToLM read currentLevel.author.
-				if (string.IsNullOrEmpty(theLS.author)) theLS.author = ld.lm.fetchAuthor(catNow, levelNow);
 				ld.lm.setLevelSetupMade(theLS);
 			}
 

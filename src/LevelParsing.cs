@@ -94,6 +94,10 @@ public static class LevelParsing {
 		return headerField(text, 1);
 	}
 
+	public static string fetchAuthorFromFullString(string text){
+		return headerField(text, 2);
+	}
+
 	/// <summary>
 	/// Never null. Unstored border cells are wall; a malformed DATA fills only what it reads.
 	/// </summary>
@@ -147,8 +151,7 @@ public static class LevelParsing {
 	public static string fetchAuthorMade(int whichLev, bool isServer){
 		LevelSetup level = made(whichLev, isServer);
 		if (level == null){return string.Empty;}
-		if (!string.IsNullOrEmpty(level.author)){return level.author;}
-		return headerField(level.myDecompressedText, 2);
+		return level.author;
 	}
 
 	// ----- blanks

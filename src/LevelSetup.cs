@@ -24,6 +24,7 @@ public class LevelSetup : ScriptableObject {
 		myDecompressedText = incoming;
 		title = LevelParsing.fetchTitleFromFullString(incoming);
 		hint = LevelParsing.fetchHintFromFullString(incoming);
+		author = LevelParsing.fetchAuthorFromFullString(incoming);
 		levelTiles = LevelParsing.fetchArrayFromFullString(incoming);
 		levelTilesSTM = LevelParsing.fetchArrayFromFullStringSTM(incoming);		thumbnail = DrawThumb.cacheIt(levelTiles);
 	}

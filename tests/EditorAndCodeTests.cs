@@ -212,9 +212,13 @@ public class EditorAndCodeTests
 			Run(h, "send MenuControl showTitle", "send MenuControl playHit", "frames 10", "send MenuControl toEditScreenOfficial", "frames 1");
 			Assert.Equal("on the move", Ec.getTitle());
 			int before = Ec.getMap()[1 + 1 * 20];
-			Run(h, Pick(Goal), Cell(1, 1), "type TitleInput Mine now", "send MenuControl prevHitInEdit", "frames 1");
-			Assert.Equal("on the move", Ec.getTitle());
-			Assert.Equal(before, Ec.getMap()[1 + 1 * 20]);
+			Run(h, Pick(Goal), Cell(1, 1), "type TitleInput Mine now", "send MenuControl nextHitInEdit", "frames 1");
+			// On to the next built-in level in the editor, with no lesson left over the screen.
+			Assert.Equal(1, SceneBuilder.Gl.levelNow);
+			Assert.True(Ec.gameObject.activeSelf);
+			Assert.DoesNotContain("lesson:", h.Show());
+			Assert.Equal("on the move", Lm.fetchTitle(0, 0));
+			Assert.Equal(before, Lm.fetchLevel(0, 0)[1 + 1 * 20]);
 			Assert.Equal(saved, PlayerPrefs.GetString(UserLevelsKey));
 			Assert.Equal(1, Lm.howManyUserLevels());
 		} finally { File.Delete(prefs); }
