@@ -15,7 +15,7 @@ public class GameHost
 	public bool Quit { get; private set; }
 
 	/// <summary>Builds the boot scene and steps frames until MainScene has started (title screen).</summary>
-	/// With announce set, the loading screen (after its first frame) and the title screen are printed.
+	/// With announce set, the loading screen (after its first frame, then each second) and the title screen are printed.
 	public GameHost(int seed = 1, string prefsPath = null, bool god = false, bool wide = false, TextWriter log = null, bool announce = false)
 	{
 		output = log ?? Console.Out;
@@ -38,7 +38,11 @@ public class GameHost
 		SceneManager.LoadScene("Boot");
 		Step();
 		if (announce) output.WriteLine(Show());
-		for (int i = 0; i < 600 && SceneBuilder.Menu == null; i++) Step();
+		// The loading screen is printed each second while it counts up.
+		for (int i = 1; i < 600 && SceneBuilder.Menu == null; i++) {
+			Step();
+			if (announce && SceneBuilder.Menu == null && i % 30 == 0) output.WriteLine(Show());
+		}
 		if (SceneBuilder.Menu == null) throw new InvalidOperationException("MainScene did not load");
 		if (announce) output.WriteLine(Show());
 	}
@@ -222,6 +226,8 @@ public class GameHost
 		foreach (GameObject s in Screens(mc)) if (s != null && s.activeInHierarchy) screens.Add(s.name);
 		if (mc == null) sb.AppendLine("screens: (loading)");
 		else sb.AppendLine("screens: " + (screens.Count == 0 ? "(none)" : string.Join(", ", screens)));
+		AudioController ac = SceneBuilder.Gl != null ? SceneBuilder.Gl.ac : null;
+		if (mc != null && ac != null) sb.AppendLine("sound: " + (ac.mutedMusic ? "off" : "on") + " (music " + (ac.theMusic != null && ac.theMusic.isPlaying ? "playing" : "stopped") + ")");
 
 		// A lesson or choice screen over the board, with the frame it shows.
 		foreach (GameObject g in Engine.AllGameObjects()) {
@@ -245,6 +251,20 @@ public class GameHost
 		List<string> won = Engine.AllGameObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<LevelButtonControl>())
 			.Where(b => b != null && b.checkmark != null && b.checkmark.gameObject.activeSelf).Select(b => b.myLabel.text).ToList();
 		if (won.Count > 0) sb.AppendLine("checkmarked: " + string.Join(", ", won));
+		// The level list: its page and every button's state (locked, open, won) and thumbnail.
+		if (mc != null && mc.flc != null && mc.flc.gameObject.activeInHierarchy && mc.flc.buttonList != null) {
+			sb.AppendLine("list page: " + mc.flc.tpc.centerInt + (mc.flc.tpc.centerInt >= 0 ? " " + mc.flc.tpc.titleList[mc.flc.tpc.centerInt].GetComponent<UILabel>().text : ""));
+			List<LevelButtonControl> bs = mc.flc.buttonList.Where(b => b != null && b.gameObject.activeInHierarchy).ToList();
+			sb.AppendLine("list buttons: " + string.Join(", ", bs.Select(b => b.myLabel.text + " "
+				+ (b.lockGO.activeSelf ? "locked" : b.checkmark.gameObject.activeSelf ? "won" : "open"))));
+			// Pooled buttons are reused out of order; then the send name of each label is printed.
+			List<GameObject> named = bs.Count == 0 ? null : Engine.AllGameObjects().Where(g => g.activeInHierarchy && g.name == bs[0].gameObject.name).ToList();
+			List<int> at = bs.Select(b => named.IndexOf(b.gameObject)).ToList();
+			if (at.Where((n, i) => n != i).Any()) sb.AppendLine("list button objects (label=" + bs[0].gameObject.name + "[n]): " + string.Join(", ", bs.Select((b, i) => b.myLabel.text + "=" + at[i])));
+			sb.AppendLine("thumbnails: " + bs.Count(b => b.dThumb.theUIT.mainTexture != null) + " of " + bs.Count);
+			if (mc.flc.decorList != null) sb.AppendLine("list headers: " + string.Join(", ", mc.flc.decorList.Where(d => d != null && d.gameObject.activeInHierarchy)
+				.Select(d => d.myLabel.text + (d.mySprite.alpha < 1f ? " (dim)" : ""))));
+		}
 
 		GameLoop gl = SceneBuilder.Gl;
 		if (gl != null && gl.gameObject.activeInHierarchy && gl.ld != null && gl.ld.currentInfo != null && gl.ld.currentInfo.Length >= 300) ShowBoard(sb, gl);

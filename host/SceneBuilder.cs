@@ -205,7 +205,7 @@ public static class SceneBuilder
 		Kit.Button(popUp, "NoButton", "No");
 		mc.popUpScreen = popUp;
 
-		mc.unlockedScreen = UnlockedBar(uiRoot, "UnlockedScreen");
+		mc.unlockedScreen = UnlockedBar(uiRoot, "UnlockedScreen", "All levels unlocked!");
 
 		// Won menu with the WonScreen inside it.
 		GameObject wonMenu = Kit.Obj("WonMenu", uiRoot);
@@ -312,11 +312,11 @@ public static class SceneBuilder
 		return b;
 	}
 
-	static UnlockedScreen UnlockedBar(GameObject parent, string name)
+	static UnlockedScreen UnlockedBar(GameObject parent, string name, string text = "")
 	{
 		GameObject g = Kit.Obj(name, parent);
 		UnlockedScreen u = g.AddComponent<UnlockedScreen>();
-		u.labelIs = Kit.Label(g, "Label", "");
+		u.labelIs = Kit.Label(g, "Label", text);
 		u.spriteIs = Kit.Child<UISprite>(g, "Sprite");
 		g.SetActive(false);
 		return u;

@@ -485,6 +485,7 @@ public class GameLoop : MonoBehaviour {
 		playing = false;
 		menuC.wonMenu.SetActive(false);
 		menuC.lmc.gameObject.SetActive(false);
+		if (currentLesson != null) Destroy(currentLesson);
 		currentLesson = Instantiate(choicePrefab) as GameObject;
 		LessonTime lt = currentLesson.GetComponent<LessonTime>();
 		lt.gl = this;
