@@ -7,6 +7,7 @@ using UnityEngine;
 public static class Prefabs
 {
 	public const float Tile = 2f / 3f;
+	const float SpikeSize = 0.36f;
 
 	/// <summary>The shared NGUI atlas: the sprite names the code sets and checks.</summary>
 	public static UIAtlas Atlas;
@@ -68,14 +69,17 @@ public static class Prefabs
 		g.AddComponent<SpriteRenderer>();
 		Trigger(g, "Goal", 0.6f);
 
+		// Spikes and tokens pop to nearly twice their size as a level appears (LevelDrawing's
+		// punch-scale); their triggers cover the points only, so the pop does not reach a player
+		// that starts or stands one tile away ("That's an order" starts next to spikes and a token).
 		g = P("Tiles/Spikes");
 		g.AddComponent<SpriteRenderer>();
-		Trigger(g, "Spikes", 0.6f);
+		Trigger(g, "Spikes", SpikeSize);
 
 		g = P("Tiles/SpikesT");
 		Kit.AddFilled<SpikeT>(g);
 		Kit.Add<SpriteRenderer>(g.GetComponent<SpikeT>().mySRGO);
-		Trigger(g, "Spikes", 0.6f);
+		Trigger(g, "Spikes", SpikeSize);
 
 		BuildNucleus();
 
@@ -101,7 +105,7 @@ public static class Prefabs
 			g = P("Tiles/Tokens/" + t.Item1);
 			g.AddComponent<SpriteRenderer>();
 			g.AddComponent<Laser>().strength = t.Item2;
-			Trigger(g, "Token", 0.5f);
+			Trigger(g, "Token", 0.4f);
 		}
 
 		foreach (string n in new[] { "Tiles/ElectronGun", "Tiles/ElectronGunM" }) {
@@ -249,16 +253,17 @@ public static class Prefabs
 		BoxCollider2D body = Kit.Box(inner, 0.64f, 0.64f, false);
 		BlockPart bp = inner.AddComponent<BlockPart>();
 		bp.myParent = mb;
-		// The front stopper: a thin solid edge ahead of the block (the arrow's side).
-		GameObject front = Kit.Obj("Front", inner, 0.33f, 0f);
-		FrontStopper fs = front.AddComponent<FrontStopper>();
-		Kit.Box(front, 0.04f, 0.5f, false);
-		fs.mb = mb;
-		fs.ignoreBC = body;
 		mb.innerGO = inner;
 		mb.blockPart = bp;
 		mb.arrowGO = Kit.Obj("Arrow", inner);
 		mb.theArrowSR = mb.arrowGO.AddComponent<SpriteRenderer>();
+		// The front stopper: a thin solid edge ahead of the block, under the arrow, which setDir
+		// turns to the sliding direction.
+		GameObject front = Kit.Obj("Front", mb.arrowGO, 0.33f, 0f);
+		FrontStopper fs = front.AddComponent<FrontStopper>();
+		Kit.Box(front, 0.04f, 0.5f, false);
+		fs.mb = mb;
+		fs.ignoreBC = body;
 		Kit.Fill(mb, "ld");
 	}
 
