@@ -7,29 +7,12 @@ using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 [Collection("engine")]
 public class EditorAndCodeTests
 {
 	const string UserLevelsKey = "ThisIsUserLevels1010100010101010";
-
-	static string TempPrefs() { string p = Path.GetTempFileName(); File.Delete(p); return p; }
-
-	static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
-
-	static void WithServerSetting(string value, Action run)
-	{
-		string was = Environment.GetEnvironmentVariable("GAME_SERVER");
-		Environment.SetEnvironmentVariable("GAME_SERVER", value);
-		try { run(); } finally { Environment.SetEnvironmentVariable("GAME_SERVER", was); }
-	}
 
 	static void Run(GameHost h, params string[] lines)
 	{

@@ -3,12 +3,11 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 [Collection("engine")]
 public class LessonTests
 {
-	static string TempPrefs() { string p = Path.GetTempFileName(); File.Delete(p); return p; }
-
 	static void Tap(GameHost h)
 	{
 		h.Execute("wait 0.5");

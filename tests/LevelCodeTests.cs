@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 [Collection("engine")]
 public class LevelCodeTests
@@ -21,8 +22,6 @@ public class LevelCodeTests
 		lm.setLevels(gl);
 		return lm;
 	}
-
-	static string TempPrefs() { string p = Path.GetTempFileName(); File.Delete(p); return p; }
 
 	[Fact]
 	public void AllBuiltInLevelsLoad()

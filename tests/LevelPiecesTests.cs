@@ -5,36 +5,11 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 [Collection("engine")]
 public class LevelPiecesTests
 {
-	static string TempPrefs() { string p = Path.GetTempFileName(); File.Delete(p); return p; }
-
-	static string At(float x, float y)
-	{
-		return (-20f / 3f + (x + 0.5f) * 2f / 3f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " "
-			+ (-5f + (y + 0.5f) * 2f / 3f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-	}
-
-	/// <summary>Opens a level as the list page does, then taps through a lesson if one shows.</summary>
-	static GameHost Open(string prefs, bool challenge, int cat, int lev, Action before = null)
-	{
-		GameHost h = new GameHost(1, prefs, false, false, TextWriter.Null);
-		LevelData.isChallenge = challenge;
-		if (before != null) before();
-		h.InFrame(() => SceneBuilder.Menu.levelHit(cat, lev));
-		h.Execute("wait 0.5");
-		for (int i = 0; i < 6 && !SceneBuilder.Gl.playing; i++) {
-			Vector3 p = SceneBuilder.Gl.thePlayer.transform.position;
-			h.Execute("pointer down " + p.x.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + p.y.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
-			h.Execute("pointer up");
-			h.Execute("wait 0.5");
-		}
-		Assert.True(SceneBuilder.Gl.playing);
-		return h;
-	}
-
 	/// <summary>Holds the pointer on each tile in turn for 1.5 s.</summary>
 	static void Steer(GameHost h, params string[] tiles)
 	{

@@ -5,34 +5,17 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 [Collection("engine")]
 public class PlayTests
 {
-	static string TempPrefs() { string p = Path.GetTempFileName(); File.Delete(p); return p; }
-
-	/// <summary>World centre of board tile (x, y): 2/3-unit tiles from the corner (-20/3, -5).</summary>
-	static string At(float x, float y)
-	{
-		return (-20f / 3f + (x + 0.5f) * 2f / 3f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " "
-			+ (-5f + (y + 0.5f) * 2f / 3f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-	}
-
 	/// <summary>Play, then tap through the intro lesson: the first basic level is playing.</summary>
 	static GameHost PlayFirstLevel(string prefs, TextWriter log = null)
 	{
 		GameHost h = new GameHost(1, prefs, false, false, log ?? new StringWriter());
 		h.Execute("send MenuControl playHit");
 		for (int i = 0; i < 5; i++) { h.Execute("wait 0.5"); h.Execute("pointer down 0 0"); h.Execute("pointer up"); }
-		h.Execute("wait 0.5");
-		return h;
-	}
-
-	static GameHost Open(string prefs, bool challenge, int cat, int lev)
-	{
-		GameHost h = new GameHost(1, prefs, false, false, new StringWriter());
-		LevelData.isChallenge = challenge;
-		h.InFrame(() => SceneBuilder.Menu.levelHit(cat, lev));
 		h.Execute("wait 0.5");
 		return h;
 	}
@@ -75,8 +58,6 @@ public class PlayTests
 			Assert.Contains("player: none", h.Show());
 		} finally { File.Delete(p); }
 	}
-
-	static Vector3 World(float x, float y) { return new Vector3(-20f / 3f + (x + 0.5f) * 2f / 3f, -5f + (y + 0.5f) * 2f / 3f, 0f); }
 
 	static void Put(Nucleus n, float x, float y)
 	{

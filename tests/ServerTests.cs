@@ -5,28 +5,11 @@ using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 [Collection("engine")]
 public class ServerTests
 {
-	static string TempPrefs() { string p = Path.GetTempFileName(); File.Delete(p); return p; }
-
-	static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
-
-	static void WithServerSetting(string value, Action run)
-	{
-		string was = Environment.GetEnvironmentVariable("GAME_SERVER");
-		Environment.SetEnvironmentVariable("GAME_SERVER", value);
-		try { run(); } finally { Environment.SetEnvironmentVariable("GAME_SERVER", was); }
-	}
-
 	[Fact]
 	public void ServerLevelListPlayAndBeaten()
 	{
