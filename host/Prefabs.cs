@@ -7,7 +7,7 @@ using UnityEngine;
 public static class Prefabs
 {
 	public const float Tile = 2f / 3f;
-	const float SpikeSize = 0.36f;
+	const float SpikeSize = 0.2f;
 
 	/// <summary>The shared NGUI atlas: the sprite names the code sets and checks.</summary>
 	public static UIAtlas Atlas;
@@ -71,7 +71,8 @@ public static class Prefabs
 
 		// Spikes and tokens pop to nearly twice their size as a level appears (LevelDrawing's
 		// punch-scale); their triggers cover the points only, so the pop does not reach a player
-		// that starts or stands one tile away ("That's an order" starts next to spikes and a token).
+		// that starts or stands one tile away ("That's an order" starts next to spikes and a token),
+		// and a player lifted by the violet token between two spikes of "Orange you Glad" passes on.
 		g = P("Tiles/Spikes");
 		g.AddComponent<SpriteRenderer>();
 		Trigger(g, "Spikes", SpikeSize);
