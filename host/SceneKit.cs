@@ -100,8 +100,8 @@ public static class Kit
 	static readonly Assembly stubsAssembly = typeof(GameObject).Assembly;
 
 	/// <summary>
-	/// What Unity's serializer does for a scene or prefab component, plus blank placeholders:
-	/// null strings become "", collections become empty, and null fields of engine or plug-in
+	/// Blank placeholders for a scene or prefab component (AddComponent has already given its
+	/// strings and collections their serialized defaults): null fields of engine or plug-in
 	/// types (GameObject, Transform, renderers, widgets, colliders, sprites, textures, clips) get a
 	/// blank child or asset named after the field. Fields of the game's own types are left for
 	/// the builder to wire; names in skip stay as they are.
@@ -116,14 +116,7 @@ public static class Kit
 				if (f.GetValue(c) != null) continue;
 				Type t = f.FieldType;
 				object v = null;
-				if (t == typeof(string)) v = "";
-				else if (t.IsArray) { if (t.GetArrayRank() == 1) v = Array.CreateInstance(t.GetElementType(), 0); }
-				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) {
-					Type e = t.GetGenericArguments()[0];
-					// Unity does not serialize nested collections, so they stay null.
-					if (!(e.IsGenericType || e.IsArray)) v = Activator.CreateInstance(t);
-				}
-				else if (t == typeof(GameObject)) v = Obj(f.Name, go);
+				if (t == typeof(GameObject)) v = Obj(f.Name, go);
 				else if (t == typeof(Transform)) v = Obj(f.Name, go).transform;
 				else if (typeof(Component).IsAssignableFrom(t)) {
 					if (t.Assembly == stubsAssembly || IsPlugin(t)) {

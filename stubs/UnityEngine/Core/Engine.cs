@@ -168,17 +168,20 @@ namespace UnityEngine
 			c.destroyed = true;
 		}
 
-		// As Unity's serialization does for a new script instance: null public strings, arrays and lists start empty.
+		// As Unity's serialization does for a new script instance: null public strings, arrays and lists
+		// start empty (nested collections are not serialized, so they stay null).
 		internal static void SerializedDefaults(Object o)
 		{
 			foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 				if (f.IsInitOnly || f.GetValue(o) != null) continue;
 				Type t = f.FieldType;
 				if (t == typeof(string)) f.SetValue(o, "");
-				else if (t.IsArray && t.GetArrayRank() == 1) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));
-				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(t));
+				else if (t.IsArray && t.GetArrayRank() == 1 && Serializable(t.GetElementType())) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));
+				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && Serializable(t.GetGenericArguments()[0])) f.SetValue(o, Activator.CreateInstance(t));
 			}
 		}
+
+		static bool Serializable(Type element) { return !element.IsArray && !element.IsGenericType; }
 
 		// Message dispatch by reflection, as Unity finds its messages: any visibility, 0 or 1 parameter.
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
