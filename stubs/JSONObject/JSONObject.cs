@@ -4,7 +4,7 @@ using System.Text.Json;
 
 public class JSONObject
 {
-	public enum Type { NULL, STRING, NUMBER, OBJECT, ARRAY, BOOL, BAKED }
+	public enum Type { NULL, STRING, NUMBER, OBJECT, ARRAY, BOOL }
 
 	public Type type = Type.NULL;
 	public List<JSONObject> list;

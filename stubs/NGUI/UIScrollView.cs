@@ -41,12 +41,10 @@ public class UICenterOnChild : MonoBehaviour
 	public delegate void OnCenterCallback(GameObject centeredObject);
 
 	public OnCenterCallback onCenter;
-	public GameObject centeredObject;
 
 	// Tells the listener at once, as NGUI does when centring starts.
 	public void CenterOn(Transform target)
 	{
-		centeredObject = target != null ? target.gameObject : null;
-		if (onCenter != null) onCenter(centeredObject);
+		if (onCenter != null) onCenter(target != null ? target.gameObject : null);
 	}
 }

@@ -6,14 +6,10 @@ public class TiledSpriteRenderer : MonoBehaviour
 	public Color color = Color.white;
 	public Sprite sprite;
 	public SpriteAlignment tileAnchor = SpriteAlignment.Center;
-	public Vector2 tileSize;
-	public Vector2 tileOffset;
 
 	public void SetTiling(Vector2 size, Sprite sprite, SpriteAlignment anchor, Vector2 offset)
 	{
-		tileSize = size;
 		this.sprite = sprite;
 		tileAnchor = anchor;
-		tileOffset = offset;
 	}
 }

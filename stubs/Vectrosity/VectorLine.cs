@@ -9,34 +9,21 @@ namespace Vectrosity
 
 	public class VectorLine
 	{
-		public string name;
 		public List<Vector3> points3;
 		public Texture texture;
-		public float lineWidth;
-		public LineType lineType;
-		public Joins joins;
 		public Transform drawTransform;
 		public bool active = true;
-		public bool autoDraw3D;
 
 		public VectorLine(string name, List<Vector3> points, Texture texture, float width, LineType lineType, Joins joins)
 		{
-			this.name = name;
 			this.points3 = points ?? new List<Vector3>();
 			this.texture = texture;
-			this.lineWidth = width;
-			this.lineType = lineType;
-			this.joins = joins;
 		}
 
 		// Redrawn every frame from now on (nothing is drawn here; the points are what counts).
-		public void Draw3DAuto() { autoDraw3D = true; }
+		public void Draw3DAuto() { }
 
-		public static void Destroy(ref VectorLine line)
-		{
-			if (line != null) line.autoDraw3D = false;
-			line = null;
-		}
+		public static void Destroy(ref VectorLine line) { line = null; }
 
 		public void Resize(int newCount)
 		{

@@ -18,7 +18,6 @@ public class iTween : MonoBehaviour
 	LoopType loop = LoopType.none;
 	bool isLocal, started, finished, reverse, fromGiven;
 	Vector3 from, to, amount;
-	float alphaTarget;
 	List<Fader> faders;
 
 	// One colour holder on the target or a child, with its alpha at both ends.

@@ -17,15 +17,9 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public new string name { get { return owner.name; } set { owner.name = value; } }
-		public Component GetComponent(Type t) { return owner.GetComponent(t); }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -33,7 +27,6 @@ namespace UnityEngine
 		bool enabledField = true;
 		public bool enabled { get { return enabledField; } set { enabledField = value; } }
 		public bool isActiveAndEnabled { get { return enabledField && !destroyed && gameObject != null && gameObject.activeInHierarchy; } }
-		internal override void ResetForCopy(GameObject go) { base.ResetForCopy(go); }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -68,10 +61,7 @@ namespace UnityEngine
 		}
 		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines.ToArray()) if (c.routine == routine) c.Stop(); }
 		public void StopCoroutine(string methodName) { foreach (Coroutine c in coroutines.ToArray()) if (c.methodName == methodName) c.Stop(); }
-		public void StopCoroutine(Coroutine co) { if (co != null) co.Stop(); }
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines.ToArray()) c.Stop(); }
-		public void Invoke(string methodName, float time) { StartCoroutine(InvokeLater(methodName, time)); }
-		IEnumerator InvokeLater(string methodName, float time) { yield return new WaitForSeconds(time); Engine.Call(this, methodName, null); }
 	}
 
 	public class YieldInstruction { }

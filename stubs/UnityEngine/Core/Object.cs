@@ -15,7 +15,6 @@ namespace UnityEngine
 		string objName;
 
 		public string name { get { return objName ?? ""; } set { objName = value; } }
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		public static bool operator ==(Object a, Object b)
@@ -32,7 +31,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { if (!ReferenceEquals(obj, null)) Engine.QueueDestroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (!ReferenceEquals(obj, null)) Engine.QueueDestroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { if (!ReferenceEquals(obj, null)) Engine.DestroyNow(obj); }
 
 		// Assets that hold arrays which a copy must not share override this (e.g. Texture2D).
 		protected virtual Object CloneAsset() { Object copy = (Object)MemberwiseClone(); copy.destroyed = false; return copy; }
@@ -126,5 +124,4 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum HideFlags { None }
 }

@@ -72,7 +72,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int b) { return !button[b] && buttonBefore[b]; }
 		public static bool GetKey(KeyCode k) { return held.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return held.Contains(k) && !heldBefore.Contains(k); }
-		public static bool GetKeyUp(KeyCode k) { return !held.Contains(k) && heldBefore.Contains(k); }
 		public static bool GetKey(string name) { return GetKey(ToKey(name)); }
 		static KeyCode ToKey(string name)
 		{
@@ -114,7 +113,6 @@ namespace UnityEngine
 	{
 		public static Action<string> Output = Console.WriteLine;
 		public static void Log(object message) { Output(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log("[error] " + message); }
 	}
 

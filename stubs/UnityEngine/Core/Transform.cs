@@ -33,9 +33,6 @@ namespace UnityEngine
 		{
 			get { return parentField == null ? localScaleField : Mul(parentField.lossyScale, localScaleField); }
 		}
-		public Vector3 right { get { return rotation * new Vector3(1, 0, 0); } }
-		public Vector3 up { get { return rotation * new Vector3(0, 1, 0); } }
-		public Vector3 forward { get { return rotation * new Vector3(0, 0, 1); } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -48,8 +45,6 @@ namespace UnityEngine
 			Vector3 r = Inverse(localRotationField) * (inParent - localPositionField);
 			return new Vector3(Div(r.x, localScaleField.x), Div(r.y, localScaleField.y), Div(r.z, localScaleField.z));
 		}
-		public void Translate(Vector3 v) { position = position + v; }
-		public void Rotate(Vector3 euler) { localRotationField = localRotationField * Quaternion.Euler(euler.x, euler.y, euler.z); }
 
 		public Transform parent { get { return parentField; } set { SetParent(value, true); } }
 		public void SetParent(Transform p) { SetParent(p, true); }
@@ -70,7 +65,6 @@ namespace UnityEngine
 			if (!was && now) Engine.Activated(gameObject);
 			else if (was && !now) Engine.Deactivated(gameObject);
 		}
-		public Transform root { get { return parentField == null ? this : parentField.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform FindChild(string n) { return Find(n); }

@@ -11,14 +11,8 @@ namespace UnityEngine
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
 		public Color backgroundColor = new Color(0.19215687f, 0.3019608f, 0.4745098f, 0f);
-		float? aspectSet;
 
-		public float aspect
-		{
-			get { return aspectSet ?? (Screen.height > 0 ? (float)Screen.width / Screen.height : 1f); }
-			set { aspectSet = value; }
-		}
-		public void ResetAspect() { aspectSet = null; }
+		public float aspect { get { return Screen.height > 0 ? (float)Screen.width / Screen.height : 1f; } }
 
 		protected internal override void OnAddedToGameObject()
 		{

@@ -32,6 +32,6 @@ namespace UnityEngine
 
 	public enum SpriteAlignment
 	{
-		Center, TopLeft, TopCenter, TopRight, LeftCenter, RightCenter, BottomLeft, BottomCenter, BottomRight, Custom
+		Center, TopLeft
 	}
 }

@@ -2,9 +2,9 @@
 // not available here): data holders; Font gives a fixed-pitch advance so text widths can be measured.
 namespace UnityEngine
 {
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FontStyle { Normal }
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperLeft, UpperCenter, MiddleCenter, LowerCenter }
 
 	public struct CharacterInfo
 	{
@@ -52,6 +52,5 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public string text = "";
 	}
 }

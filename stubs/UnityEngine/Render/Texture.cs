@@ -28,20 +28,11 @@ namespace UnityEngine
 			if (x >= 0 && x < w && y >= 0 && y < h) pixels[y * w + x] = color;
 		}
 
-		/// <summary>Out-of-range coordinates are clamped (wrap mode Clamp).</summary>
-		public Color GetPixel(int x, int y)
-		{
-			x = Math.Clamp(x, 0, w - 1); y = Math.Clamp(y, 0, h - 1);
-			return pixels[y * w + x];
-		}
-
 		public void SetPixels(Color[] colors)
 		{
 			if (colors.Length < pixels.Length) throw new ArgumentException("SetPixels: array size must be at least width*height");
 			Array.Copy(colors, pixels, pixels.Length);
 		}
-
-		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 
 		/// <summary>Nothing to upload here.</summary>
 		public void Apply() { }
