@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Lets a lesson piece (Flasher) name in the Inspector which AudioController sound it plays.
 /// </summary>
-public class PlayNoise : MonoBehaviour {
+public static class PlayNoise {
 
 	// The AudioController sounds the lesson frames use.
 	public enum SoundIs {
