@@ -1,5 +1,5 @@
 // The stand-in engine's frame driver (plays the part of Unity's player loop, not available here):
-// Awake/Start/FixedUpdate/physics/pointer messages/Update/coroutines/LateUpdate/deferred Destroy,
+// Awake/Start/FixedUpdate/physics/pointer messages/Update/coroutines/deferred Destroy,
 // one fixed frame of 1/30 s per Step so runs repeat exactly.
 using System;
 using System.Collections;
@@ -53,7 +53,6 @@ namespace UnityEngine
 			RunStarts();
 			ForEach("Update");
 			RunCoroutines();
-			ForEach("LateUpdate");
 			FlushDestroys();
 		}
 
@@ -143,7 +142,6 @@ namespace UnityEngine
 			GameObject g = o as GameObject;
 			if (g != null) {
 				foreach (Transform child in g.transform.children.ToArray()) DestroyNow(child.gameObject);
-				Call(g, "OnDestroy");
 				foreach (Component c in g.components) Forget(c);
 				if (g.transform.parentField != null) g.transform.parentField.children.Remove(g.transform);
 				else roots.Remove(g);
@@ -160,7 +158,6 @@ namespace UnityEngine
 			o.destroyed = true;
 		}
 
-		static void Call(GameObject g, string message) { foreach (Component c in g.components) Invoke(c, message, null, false); }
 		static void Forget(Component c)
 		{
 			MonoBehaviour b = c as MonoBehaviour;
@@ -204,7 +201,7 @@ namespace UnityEngine
 			return Run(target, m, arg);
 		}
 
-		internal static bool Invoke(Object target, string name, object arg, bool startCoroutines)
+		internal static bool Invoke(Object target, string name, object arg)
 		{
 			MethodInfo m = Find(target.GetType(), name, arg != null);
 			if (m == null) return false;

@@ -81,7 +81,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (Component c in components.ToArray())
-				if (!c.destroyed && Engine.Invoke(c, methodName, value, true)) received = true;
+				if (!c.destroyed && Engine.Invoke(c, methodName, value)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
