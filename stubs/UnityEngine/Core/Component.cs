@@ -80,7 +80,6 @@ namespace UnityEngine
 		internal bool done;
 		Stack<IEnumerator> nested = new Stack<IEnumerator>();
 		float resumeAt = -1f;
-		object waitingOn;
 		int lastFrame = -1;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
@@ -92,24 +91,18 @@ namespace UnityEngine
 
 		internal void Stop() { done = true; owner.coroutines.Remove(this); }
 
+		// Anything but WaitForSeconds resumes the next frame: a WWW has its answer before it is yielded.
 		internal bool Ready()
 		{
 			if (lastFrame == Time.frameCount) return false;
-			if (resumeAt >= 0f && Time.time + 0.0001f < resumeAt) return false;
-			WWW www = waitingOn as WWW;
-			if (www != null && !www.isDone) return false;
-			Coroutine other = waitingOn as Coroutine;
-			if (other != null && !other.done) return false;
-			AsyncOperation op = waitingOn as AsyncOperation;
-			if (op != null && !op.isDone) return false;
-			return true;
+			return resumeAt < 0f || Time.time + 0.0001f >= resumeAt;
 		}
 
 		// Runs the routine up to its next yield; returns false once it has ended.
 		internal void MoveNext()
 		{
 			lastFrame = Time.frameCount;
-			resumeAt = -1f; waitingOn = null;
+			resumeAt = -1f;
 			while (!done) {
 				IEnumerator top = nested.Peek();
 				if (!top.MoveNext()) {
@@ -122,7 +115,6 @@ namespace UnityEngine
 				if (inner != null) { nested.Push(inner); continue; }
 				WaitForSeconds w = y as WaitForSeconds;
 				if (w != null) resumeAt = Time.time + w.seconds;
-				else waitingOn = y;
 				return;
 			}
 		}

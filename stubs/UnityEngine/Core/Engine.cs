@@ -218,7 +218,7 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
 			IEnumerator routine = r as IEnumerator;
 			MonoBehaviour b = target as MonoBehaviour;
-			if (routine != null && b != null && m.Name != "GetEnumerator" && m.ReturnType == typeof(IEnumerator) && IsMessage(m.Name)) b.StartCoroutine(routine);
+			if (routine != null && b != null && IsMessage(m.Name)) b.StartCoroutine(routine);
 			return r;
 		}
 		static bool IsMessage(string n) { return n == "Start" || n.StartsWith("On"); }

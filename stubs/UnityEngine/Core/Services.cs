@@ -43,7 +43,6 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 		public string text { get; private set; } = "";
 		public string error { get; private set; }
-		public bool isDone { get; private set; }
 
 		// The request is answered before the constructor returns, so a run repeats frame for frame.
 		public WWW(string url)
@@ -53,7 +52,6 @@ namespace UnityEngine
 				text = r.Content.ReadAsStringAsync().GetAwaiter().GetResult();
 				if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
 			} catch (Exception e) { error = e.Message; }
-			isDone = true;
 		}
 
 		static string Redirect(string url)
