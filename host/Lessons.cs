@@ -1,4 +1,4 @@
-// GameLoop's lesson table and the lesson prefabs (spec/scene.md §6.1, spec/gameloop.md §2.7): one
+// GameLoop's lesson table and the lesson prefabs: one
 // tap-through lesson per class, shown on arriving at the level it introduces (README, "Lessons"),
 // and the easy/hard choice screen. Built as templates (Prefabs.BuildAll, Engine.BuildingAssets set);
 // art is blank, every field a frame switches is a blank object.

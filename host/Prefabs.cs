@@ -1,4 +1,4 @@
-// The project's prefabs and assets (spec/scene.md §6), built in code as templates and registered
+// The project's prefabs and assets, built in code as templates and registered
 // under their Resources paths. Art is blank; what the code looks up (components, child names, tags,
 // colliders) is built as the code needs it. Sizes are in board units: one tile is 2/3 of a unit.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The two scenes, built in code as the scene files would hold them (spec/scene.md §2-§4): the
+// The two scenes, built in code as the scene files would hold them: the
 // boot scene with LoadControl, and MainScene with the cameras, the NGUI screens, the game loop,
 // the board and the effects. Only what the code reads is built; art is blank.
 using System;
