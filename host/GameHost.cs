@@ -116,6 +116,9 @@ public class GameHost
 	string Send(string line, string[] p)
 	{
 		GameObject go = FindObject(Arg(p, 1));
+		// NGUI sends no click to a button whose collider is off (a locked level) or that is hidden.
+		Collider button = go.GetComponent<Collider>();
+		if (button != null && (!button.enabled || !go.activeInHierarchy)) return "error: " + go.name + " takes no click (" + (button.enabled ? "hidden" : "locked") + ")";
 		string method = Arg(p, 2);
 		// The argument is the rest of the line, so it may hold spaces.
 		string arg = p.Length > 3 ? RestOf(line, 3) : null;

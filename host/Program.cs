@@ -31,6 +31,13 @@ public static class Program
 			default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}
 		}
+		// No run reaches the hosts the code names: without --serve they point at a closed port here.
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER"))) {
+			System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			closed.Start();
+			Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + ((System.Net.IPEndPoint)closed.LocalEndpoint).Port);
+			closed.Stop();
+		}
 		GameHost host = new GameHost(seed, prefs, god, wide, Console.Out, true);
 		host.Run(Console.In, Console.Out);
 		if (server != null) server.Dispose();

@@ -23,7 +23,8 @@ namespace UnityEngine
 		{
 			get {
 				if (values == null)
-					values = File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
+					// A missing, empty or blank file is a new profile, as in Unity.
+					values = File.Exists(FilePath) && File.ReadAllText(FilePath).Trim().Length > 0 ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
 				return values;
 			}
 		}
