@@ -139,6 +139,11 @@ public class GameLoop : MonoBehaviour {
 			if (theLS != null) {
 				ld.lm.setLevelSetupMade(theLS);
 			}
+			// An own level being played is the editor's level too, so the level menu's Share shares it.
+			if (catNow == 100) {
+				menuC.editorScreen.setForCodes(ld.lm.getLevelMade(), ld.lm.getTitleMade(), ld.lm.getHintMade(),
+					ld.lm.getAuthorMade(), levelNow, ld.lm.getSTMMade());
+			}
 
 			SwitchAOnLayer.SetActive(false);
 			SwitchAOffLayer.SetActive(true);

@@ -112,6 +112,22 @@ public class EditorAndCodeTests
 				Run(h, "send ShareScreen copyLong");
 				Assert.Equal(ss.theCurrentLevel.text, TextEditor.Clipboard);
 
+				// A new run: the level menu's Share in level 1 shares level 1, also after the editor
+				// was opened on level 0; both titles stay and level 1 still plays.
+				h = new GameHost(1, prefsA, false, false, TextWriter.Null);
+				ss = SceneBuilder.Menu.shareScreen;
+				string title0 = Lm.fetchTitle(100, 0);
+				Run(h, "send MenuControl showMinEditorFirst", "send OrbFull_Square(Clone)[1] takeAction", "frames 10", "send EditorControl showCode");
+				Assert.Equal(code, ss.initialText);
+				Run(h, "send MenuControl showMinEditorFirst", "send OrbFull_Square(Clone)[0] takeAction", "frames 10", "send MenuControl toEditScreen",
+					"send MenuControl showMinEditorFirst", "send OrbFull_Square(Clone)[1] takeAction", "frames 10", "send EditorControl showCode");
+				Assert.Equal(code, ss.initialText);
+				Assert.Equal(title0, Lm.fetchTitle(100, 0));
+				Assert.Equal("Shared one", Lm.fetchTitle(100, 1));
+				Run(h, "send MenuControl showMinEditorFirst", "send OrbFull_Square(Clone)[1] takeAction", "frames 10");
+				Assert.Equal(2, Board(12, 6));
+				Assert.True(SceneBuilder.Gl.playing);
+
 				// Another run on a fresh profile: paste and load adds it as an own level and plays it.
 				h = new GameHost(1, prefsB, false, false, TextWriter.Null);
 				Run(h, "send MenuControl showMinEditorFirst", "send FullListControl loadHit", "send LoadScreen pasteHit",
