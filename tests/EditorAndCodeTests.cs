@@ -1,4 +1,4 @@
-// The player's own levels (jobs.md §12), sharing a level as a code (§13) and loading one (§14),
+// The player's own levels, sharing a level as a code and loading one,
 // driven through the start's code as a player runs them.
 using System;
 using System.IO;

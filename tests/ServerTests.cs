@@ -1,4 +1,4 @@
-// The server levels page (jobs.md §16) through the start's code, against the stand-in level server.
+// The server levels page through the start's code, against the stand-in level server.
 using System;
 using System.IO;
 using System.Net;
