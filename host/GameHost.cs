@@ -228,6 +228,9 @@ public class GameHost
 		else sb.AppendLine("screens: " + (screens.Count == 0 ? "(none)" : string.Join(", ", screens)));
 		AudioController ac = SceneBuilder.Gl != null ? SceneBuilder.Gl.ac : null;
 		if (mc != null && ac != null) sb.AppendLine("sound: " + (ac.mutedMusic ? "off" : "on") + " (music " + (ac.theMusic != null && ac.theMusic.isPlaying ? "playing" : "stopped") + ")");
+		// The level menu's buttons: on (tappable), dimmed (half alpha) or off (waiting out justAppeared).
+		foreach (LevelMenuC l in new[] { mc?.lmc, mc?.lmcW }) if (l != null && l.gameObject.activeInHierarchy)
+			sb.AppendLine("level menu: Next " + Btn(l.bNext) + ", Prev " + Btn(l.bPrev) + ", Edit " + Btn(l.bEdit) + ", Share " + Btn(l.bShare));
 
 		// A lesson or choice screen over the board, with the frame it shows.
 		foreach (GameObject g in Engine.AllGameObjects()) {
@@ -268,6 +271,15 @@ public class GameHost
 
 		GameLoop gl = SceneBuilder.Gl;
 		if (gl != null && gl.gameObject.activeInHierarchy && gl.ld != null && gl.ld.currentInfo != null && gl.ld.currentInfo.Length >= 300) ShowBoard(sb, gl);
+		// The editor's grid as it stands, player and nuclei by their codes, STM track where the cell is floor.
+		EditorControl ec = mc?.editorScreen;
+		if (ec != null && ec.gameObject.activeInHierarchy && ec.getMap() != null) {
+			char[,] g = Grid(ec.getMap(), true);
+			int[] stm = ec.getSTM();
+			for (int i = 0; stm != null && i < stm.Length && i < 300; i++) if (stm[i] != 0 && g[i % 20, i / 20] == '.') g[i % 20, i / 20] = 't';
+			sb.AppendLine("editor grid (row 14 at top, column 0 at left):");
+			PrintGrid(sb, g);
+		}
 		return sb.ToString().TrimEnd();
 	}
 
@@ -294,6 +306,37 @@ public class GameHost
 	}
 
 	static string OneLine(string s) { return s.Replace("\r", "").Replace("\n", "\\n"); }
+
+	static string Btn(BoxCollider c) { return c.enabled ? "on" : c.GetComponent<UISprite>().color.a < 1f ? "dimmed" : "off"; }
+
+	/// <summary>The number of the shown mark, counting from first, or "none".</summary>
+	static string Mark(int first, params GameObject[] marks) { int i = Array.FindIndex(marks, m => m.activeSelf); return i < 0 ? "none" : (first + i).ToString(); }
+
+	static int On(params GameObject[] gs) { return gs.Count(g => g.activeSelf); }
+
+	/// <summary>Symbols of a tile grid; with nuclei set, the player's and other nuclei's codes show as @ and o.</summary>
+	static char[,] Grid(int[] info, bool nuclei)
+	{
+		char[,] grid = new char[20, 15];
+		for (int i = 0; i < info.Length && i < 300; i++) {
+			int c = info[i];
+			bool player = c == 4 || c == 5 || c == 204 || c == 205, other = (c >= 6 && c <= 9) || (c >= 206 && c <= 209);
+			grid[i % 20, i / 20] = nuclei && player ? '@' : nuclei && other ? 'o' : Symbol(c);
+		}
+		return grid;
+	}
+
+	static void PrintGrid(StringBuilder sb, char[,] grid)
+	{
+		for (int y = 14; y >= 0; y--) {
+			StringBuilder row = new StringBuilder();
+			row.Append(y.ToString().PadLeft(3)).Append(' ');
+			for (int x = 0; x < 20; x++) row.Append(grid[x, y]);
+			sb.AppendLine(row.ToString());
+		}
+		sb.AppendLine("    " + string.Concat(Enumerable.Range(0, 20).Select(x => (char)('0' + x % 10))));
+		sb.AppendLine(Legend);
+	}
 
 	static char Symbol(int code)
 	{
@@ -328,28 +371,30 @@ public class GameHost
 	static void ShowBoard(StringBuilder sb, GameLoop gl)
 	{
 		LevelDrawing ld = gl.ld;
-		int[] info = ld.currentInfo;
-		char[,] grid = new char[20, 15];
-		for (int i = 0; i < info.Length && i < 300; i++) grid[i % 20, i / 20] = Symbol(info[i]);
+		char[,] grid = Grid(ld.currentInfo, false);
+		Action<Vector3, char> put = (w, c) => {
+			int tx, ty;
+			TileOf(ld, w, out tx, out ty);
+			if (tx >= 0 && tx < 20 && ty >= 0 && ty < 15) grid[tx, ty] = c == 'o' && grid[tx, ty] == '@' ? '@' : c;
+		};
+		// The pieces as they are now: taken tokens and coins and opened gates are gone, a blocker
+		// shows its goal or is gone once its group clears.
+		foreach (Transform t in ld.transform) if (t.GetComponent<Laser>() != null && !t.gameObject.activeSelf) put(t.position, '.');
+		foreach (Transform t in gl.SwitchAOffLayer.transform) if (!t.gameObject.activeInHierarchy) put(t.position, '.');
+		if (ld.starBlockerList != null) foreach (StarBlocker b in ld.starBlockerList) grid[b.atX, b.atY] = b.goalPart.activeSelf ? 'G' : b.blockingPart.activeSelf ? 'S' : '.';
 
 		List<Nucleus> nuclei = new List<Nucleus>();
 		if (gl.nArray != null) foreach (Nucleus n in gl.nArray) if (n != null && n.gameObject.activeInHierarchy) nuclei.Add(n);
-		foreach (Nucleus n in nuclei) {
-			int tx, ty;
-			TileOf(ld, n.transform.position, out tx, out ty);
-			if (tx >= 0 && tx < 20 && ty >= 0 && ty < 15) grid[tx, ty] = n.isPlayer ? '@' : (grid[tx, ty] == '@' ? '@' : 'o');
-		}
+		foreach (Nucleus n in nuclei) put(n.transform.position, n.isPlayer ? '@' : 'o');
 
 		sb.AppendLine("level: cat " + gl.catNow + " lev " + gl.levelNow + "  playing: " + gl.playing);
+		MeterControl meter = gl.theMeter;
+		if (meter != null && meter.gameObject.activeInHierarchy) sb.AppendLine("meter: " + (meter.hydrogenGO.activeSelf ? "H" : meter.dihydrogenGO.activeSelf ? "H2" : "-")
+			+ " electrons by ring " + On(meter.electronR1a, meter.electronR1b) + " " + On(meter.electronR2a, meter.electronR2b) + " " + On(meter.electronR3a, meter.electronR3b)
+			+ (meter.uvStuff.activeSelf ? ", UV mark at ring " + Mark(1, meter.uvR1, meter.uvR2, meter.uvR3) : "") + (meter.orangeStuff.activeSelf ? ", orange mark at ring " + Mark(1, meter.orangeR1, meter.orangeR2, meter.orangeR3) : "")
+			+ (meter.stmStuff.activeSelf ? ", STM mark at level " + Mark(0, meter.stmR0.gameObject, meter.stmR1.gameObject, meter.stmR2.gameObject, meter.stmR3.gameObject) : ""));
 		sb.AppendLine("board (row 14 at top, column 0 at left):");
-		for (int y = 14; y >= 0; y--) {
-			StringBuilder row = new StringBuilder();
-			row.Append(y.ToString().PadLeft(3)).Append(' ');
-			for (int x = 0; x < 20; x++) row.Append(grid[x, y]);
-			sb.AppendLine(row.ToString());
-		}
-		sb.AppendLine("    " + string.Concat(Enumerable.Range(0, 20).Select(x => (char)('0' + x % 10))));
-		sb.AppendLine(Legend);
+		PrintGrid(sb, grid);
 
 		List<Molecule> mols = new List<Molecule>();
 		foreach (Nucleus n in nuclei) if (n.myMolecule != null && !mols.Contains(n.myMolecule)) mols.Add(n.myMolecule);

@@ -145,6 +145,7 @@ public class PlayTests
 			h.Execute("wait 1");
 			Assert.False(sb.blockingPart.activeSelf);
 			Assert.True(sb.goalPart.activeSelf);
+			Assert.Equal('G', h.Show().Split('\n').First(l => l.StartsWith("  7 "))[4 + 3]);
 		} finally { File.Delete(p); }
 	}
 
