@@ -356,7 +356,7 @@ public class GameHost
 		int k = 0;
 		foreach (Molecule m in mols) {
 			StringBuilder ms = new StringBuilder();
-			ms.Append("molecule " + (k++) + ": " + m.moleculeType + (m.containsPlayer ? " (player)" : "") + " electrons " + m.electronCount + " muons " + m.muonCount + " heat " + m.heatEnergy + " nuclei");
+			ms.Append("molecule " + (k++) + ": " + m.moleculeType + (m.containsPlayer ? " (player)" : "") + " electrons " + m.electronCount + " (levels " + string.Join(",", m.electronStates) + ") muons " + m.muonCount + " heat " + m.heatEnergy + " nuclei");
 			foreach (Nucleus n in nuclei) {
 				if (n.myMolecule != m) continue;
 				int tx, ty;
@@ -365,6 +365,11 @@ public class GameHost
 				ms.Append(" [" + (n.isPlayer ? "player " : "") + "p" + n.protonCount + " tile (" + tx + "," + ty + ") at (" + F(w.x) + "," + F(w.y) + ")]");
 			}
 			sb.AppendLine(ms.ToString());
+		}
+		if (gl.sphereArray != null) foreach (NanoSphere s in gl.sphereArray) {
+			Vector3 d = s.transform.Find("Head1").position - s.transform.Find("Head2").position;
+			float apart = Mathf.Max(Mathf.Abs(d.x), Mathf.Abs(d.y));
+			sb.AppendLine("nanosphere tile (" + s.spotX + "," + s.spotY + "): heads " + F(apart) + " apart (" + (apart <= 2.7f ? "close" : "far") + ")" + (s.isOn ? ", fired" : ""));
 		}
 		Nucleus pl = gl.thePlayer;
 		if (pl != null && pl.gameObject.activeInHierarchy) {
