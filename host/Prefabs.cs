@@ -84,16 +84,28 @@ public static class Prefabs
 
 		BuildNucleus();
 
+		// A nanosphere pair along its axis (up for V, right for H): Head2 fixed 2.1 back, Head1 a body
+		// 0.5 ahead on a slider along the axis, so a molecule can push it. 2.6 apart is within
+		// NanoSphere's 2.7 (medium); setIt makes it 2.35 (small) or 2.85 (large). The "NanoSphere"
+		// trigger and the beam lie in the gap between the heads.
 		foreach (string n in new[] { "Tiles/NanoSpheresV", "Tiles/NanoSpheresH" }) {
+			Vector3 ax = n.EndsWith("V") ? new Vector3(0f, 1f, 0f) : new Vector3(1f, 0f, 0f);
 			g = P(n);
 			g.AddComponent<NanoSphere>();
-			Trigger(g, "NanoSphere", 0.6f);
-			GameObject beam = Kit.Obj("nanoBeam", g);
+			g.tag = "NanoSphere";
+			Kit.Box(g, 0.6f + ax.x * 1.5f, 0.6f + ax.y * 1.5f, true).offset = ax * -0.8f;
+			GameObject beam = Kit.Obj("nanoBeam", g, ax.x * -0.8f, ax.y * -0.8f);
 			Kit.Child<SpriteRenderer>(beam, "nanoBeamViolet");
 			Kit.Child<SpriteRenderer>(beam, "nanoBeamOrange");
 			Kit.Child<SpriteRenderer>(beam, "nanoBeamWhite");
-			Kit.Child<SpriteRenderer>(g, "Head1");
-			Kit.Child<SpriteRenderer>(g, "Head2");
+			GameObject head = Kit.Obj("Head1", g, ax.x * 0.5f, ax.y * 0.5f);
+			head.AddComponent<SpriteRenderer>();
+			head.AddComponent<Rigidbody2D>();
+			Kit.Circle(head, 0.25f, false);
+			head.AddComponent<SliderJoint2D>().angle = ax.y * 90f;
+			head = Kit.Obj("Head2", g, ax.x * -2.1f, ax.y * -2.1f);
+			head.AddComponent<SpriteRenderer>();
+			Kit.Circle(head, 0.25f, false);
 		}
 
 		BuildSlidingBlock();

@@ -305,11 +305,14 @@ public class GameLoop : MonoBehaviour {
 			if (beams != null) beams.addO(true);
 		}
 
+		// A close pair focuses the laser: only the atoms between its heads take it, through its trigger.
+		bool focused = false;
+		for (int i = 0; i < sphereArray.Count; i++) {
+			if (sphereArray[i] != null && sphereArray[i].tryFiring(energy)) focused = true;
+		}
+		if (focused) return;
 		for (int i = 0; i < quickNArray.Length; i++) {
 			quickNArray[i].addEnergy(energy, false);
-		}
-		for (int i = 0; i < sphereArray.Count; i++) {
-			if (sphereArray[i] != null) sphereArray[i].tryFiring(energy);
 		}
 	}
 

@@ -145,11 +145,13 @@ public class LevelPiecesTests
 	{
 		string p = TempPrefs();
 		try {
-			// "NanoPrime": a violet button at (16,6) and a nanosphere pair.
+			// "NanoPrime": a violet button at (16,6) and a large (far) nanosphere pair at (9,7).
+			// Pushed down from above, its Head1 slides to Head2: the pair is close.
 			GameHost h = Open(p, true, 6, 1);
 			GameLoop gl = SceneBuilder.Gl;
+			Steer(h, "9,11", "9,8");
 			Vector3 b = Find<LaserButton>().transform.position;
-			h.Execute("pointer down " + b.x.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + b.y.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+			h.Execute("pointer down " + Num(b.x) + " " + Num(b.y));
 			var firedAt = new System.Collections.Generic.List<int>();
 			bool was = false;
 			for (int i = 0; i < 240; i++) {
@@ -158,11 +160,35 @@ public class LevelPiecesTests
 				if (on && !was) { firedAt.Add(i); Assert.Equal(1, gl.sphereArray[0].myEnergy); }
 				was = on;
 			}
-			Assert.Equal(3, firedAt.Count);
+			Assert.Equal(4, firedAt.Count);
 			Assert.All(firedAt.Skip(1).Zip(firedAt, (a, c) => a - c), gap => Assert.InRange(gap, 60, 62));
-			// Two violet shots took the player's electron off.
-			Assert.Equal(0, PlayerMol.electronCount);
+			// The close pair took the shots: no atom between its heads, so both H keep their electron.
+			Assert.All(gl.nArray, n => Assert.Equal(1, n.myMolecule.electronStates[0]));
 		} finally { File.Delete(p); }
+	}
+
+	[Fact]
+	public void AClosePairTakesTheLaserForTheAtomsBetweenItsHeadsOnlyAFarOneLetsItHitAll()
+	{
+		string p = TempPrefs();
+		int[] tiles = null;
+		try {
+			// "NanoPrime" with its pair at (9,7) medium (close) or large (far) and a violet token
+			// between the heads (9,6) or next to the player (3,8); the other H waits behind the gates.
+			foreach (var c in new[] { (11, "9,6", 1, 0), (11, "3,8", 0, 0), (12, "3,8", 1, 1) }) {
+				string[] xy = c.Item2.Split(',');
+				int at = int.Parse(xy[0]) + int.Parse(xy[1]) * 20;
+				GameHost h = Open(p, true, 6, 1, () => {
+					tiles = LevelData.LevelSetupList()[6][1].levelTiles;
+					tiles[9 + 6 * 20] = tiles[3 + 8 * 20] = 0;
+					tiles[9 + 7 * 20] = c.Item1;
+					tiles[at] = 22;
+				});
+				Steer(h, c.Item2, c.Item2);
+				Assert.Equal(c.Item3, PlayerMol.electronStates[1]);
+				Assert.Equal(c.Item4, SceneBuilder.Gl.nArray.First(n => !n.isPlayer).myMolecule.electronStates[1]);
+			}
+		} finally { if (tiles != null) { tiles[9 + 7 * 20] = 12; tiles[9 + 6 * 20] = tiles[3 + 8 * 20] = 0; } File.Delete(p); }
 	}
 
 	[Fact]
