@@ -417,7 +417,8 @@ public class GameHost
 		if (gl.sphereArray != null) foreach (NanoSphere s in gl.sphereArray) {
 			Vector3 d = s.transform.Find("Head1").position - s.transform.Find("Head2").position;
 			float apart = Mathf.Max(Mathf.Abs(d.x), Mathf.Abs(d.y));
-			sb.AppendLine("nanosphere tile (" + s.spotX + "," + s.spotY + "): heads " + F(apart) + " apart (" + (apart <= 2.7f ? "close" : "far") + ")" + (s.isOn ? ", fired" : ""));
+			// NanoSphere shows the beam only while its heads are close.
+			sb.AppendLine("nanosphere tile (" + s.spotX + "," + s.spotY + "): heads " + F(apart) + " apart (" + (s.transform.Find("nanoBeam").gameObject.activeSelf ? "close" : "far") + ")" + (s.isOn ? ", fired" : ""));
 		}
 		Nucleus pl = gl.thePlayer;
 		if (pl != null && pl.gameObject.activeInHierarchy) {

@@ -4,6 +4,8 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 
 public static class Program
 {
@@ -32,16 +34,22 @@ public static class Program
 			}
 		}
 		// No run reaches the hosts the code names: without --serve they point at a closed port here.
-		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER"))) {
-			System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-			closed.Start();
-			Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + ((System.Net.IPEndPoint)closed.LocalEndpoint).Port);
-			closed.Stop();
-		}
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER")))
+			Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + FreePort());
 		GameHost host = new GameHost(seed, prefs, god, wide, Console.Out, true);
 		host.Run(Console.In, Console.Out);
 		if (server != null) server.Dispose();
 		return 0;
+	}
+
+	/// <summary>A loopback port nothing listens on (the system's pick, closed again at once).</summary>
+	public static int FreePort()
+	{
+		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
 	}
 
 	/// <summary>stubs/Server/levels.json, looked for upward from the program's folder and the current one.</summary>

@@ -80,7 +80,7 @@ public class EditorAndCodeTests
 	public void ShareThenLoadInAnotherRun()
 	{
 		string prefsA = TempPrefs(), prefsB = TempPrefs();
-		using (StandInServer server = new StandInServer(FreePort(), Program.LevelsFile()))
+		using (StandInServer server = new StandInServer(Program.FreePort(), Program.LevelsFile()))
 		WithServerSetting(server.Address, () => {
 			try {
 				// Two own levels; the second is edited and shared.
@@ -227,7 +227,7 @@ public class EditorAndCodeTests
 	public void BadCodesAddNothingAndNoShortenerShowsError()
 	{
 		string prefs = TempPrefs();
-		WithServerSetting("http://127.0.0.1:" + FreePort(), () => {
+		WithServerSetting("http://127.0.0.1:" + Program.FreePort(), () => {
 			try {
 				string good = LevelParsing.compressIt(LevelParsing.writeLev("Fine", "", LevelParsing.makeBlank(), "", LevelParsing.makeBlankSTM()));
 				string typo = good.Substring(0, good.Length / 2) + good.Substring(good.Length / 2 + 1);

@@ -14,7 +14,7 @@ public class ServerTests
 	public void ServerLevelListPlayAndBeaten()
 	{
 		string prefs = TempPrefs();
-		using (StandInServer server = new StandInServer(FreePort(), Program.LevelsFile()))
+		using (StandInServer server = new StandInServer(Program.FreePort(), Program.LevelsFile()))
 		WithServerSetting(server.Address, () => {
 			try {
 				GameHost h = new GameHost(1, prefs, false, false, TextWriter.Null);
@@ -52,7 +52,7 @@ public class ServerTests
 	public void NoServerShowsErrorRetryAndCancel()
 	{
 		string prefs = TempPrefs();
-		WithServerSetting("http://127.0.0.1:" + FreePort(), () => {
+		WithServerSetting("http://127.0.0.1:" + Program.FreePort(), () => {
 			try {
 				GameHost h = new GameHost(1, prefs, false, false, TextWriter.Null);
 				ServerControl sc = SceneBuilder.Menu.sc;

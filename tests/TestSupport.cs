@@ -1,10 +1,8 @@
-// What the tests share: temporary PlayerPrefs files, loopback ports and the server setting, board
+// What the tests share: temporary PlayerPrefs files, the server setting, board
 // coordinates, and opening a level as the list page does.
 using System;
 using System.Globalization;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
@@ -14,18 +12,9 @@ static class TestSupport
 	// No test reaches the hosts the code names: unless a test sets its own, the setting points them
 	// at a closed port on this machine.
 	[ModuleInitializer]
-	internal static void NoOutsideHosts() { Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + FreePort()); }
+	internal static void NoOutsideHosts() { Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + Program.FreePort()); }
 
 	public static string TempPrefs() { string p = Path.GetTempFileName(); File.Delete(p); return p; }
-
-	public static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
 
 	public static void WithServerSetting(string value, Action run)
 	{

@@ -22,9 +22,11 @@ namespace UnityEngine
 		static Dictionary<string, string> All
 		{
 			get {
-				if (values == null)
+				if (values == null) {
 					// A missing, empty or blank file is a new profile, as in Unity.
-					values = File.Exists(FilePath) && File.ReadAllText(FilePath).Trim().Length > 0 ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
+					string text = File.Exists(FilePath) ? File.ReadAllText(FilePath) : "";
+					values = text.Trim().Length > 0 ? JsonSerializer.Deserialize<Dictionary<string, string>>(text) : new Dictionary<string, string>();
+				}
 				return values;
 			}
 		}
