@@ -384,6 +384,8 @@ public class GameHost
 		// shows its goal or is gone once its group clears.
 		foreach (Transform t in ld.transform) if (t.GetComponent<Laser>() != null && !t.gameObject.activeSelf) put(t.position, '.');
 		foreach (Transform t in gl.SwitchAOffLayer.transform) if (!t.gameObject.activeInHierarchy) put(t.position, '.');
+		// The STM track drawn over the floor.
+		foreach (Transform t in ld.transform) if (t.name == "STMTrack(Clone)") { int tx, ty; TileOf(ld, t.position, out tx, out ty); if (grid[tx, ty] == '.') grid[tx, ty] = 't'; }
 		if (ld.starBlockerList != null) foreach (StarBlocker b in ld.starBlockerList) grid[b.atX, b.atY] = b.goalPart.activeSelf ? 'G' : b.blockingPart.activeSelf ? 'S' : '.';
 
 		List<Nucleus> nuclei = new List<Nucleus>();

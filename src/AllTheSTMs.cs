@@ -119,7 +119,7 @@ public class AllTheSTMs : ScriptableObject {
 		int nextIndex;
 		nextIndex = atI + 1;
 		int val;
-		val = safeArrayGet(gridArray, nextIndex);
+		val = (atI % 20 < 19) ? safeArrayGet(gridArray, nextIndex) : -1;
 		if (val >= 0)
 		{
 			if (theLow == -1 || val < theLow)
@@ -140,7 +140,7 @@ public class AllTheSTMs : ScriptableObject {
 			}
 		}
 		nextIndex = atI - 1;
-		val = safeArrayGet(gridArray, nextIndex);
+		val = (atI % 20 > 0) ? safeArrayGet(gridArray, nextIndex) : -1;
 		if (val >= 0)
 		{
 			if (theLow == -1 || val < theLow)

@@ -35,7 +35,18 @@ public class BlockPart : MonoBehaviour {
 				theL = Bam.gameObject.GetComponent<LaserButton>();
 				if (theL.strikeIt() == true)
 				{
-					myParent.ld.gl.fireLaserRepeat(theL.strength);
+					if (myMoving != null)
+					{
+						myMoving.gl.fireLaserRepeat(theL.strength);
+					}
+					else if (myParent != null)
+					{
+						myParent.ld.gl.fireLaserRepeat(theL.strength);
+					}
+					else if (myChaser != null)
+					{
+						myChaser.gl.fireLaserRepeat(theL.strength);
+					}
 				}
 			}
 			if (Bam.gameObject.GetComponent<STMButton>() != null)

@@ -52,7 +52,7 @@ public class EdgeFinder : ScriptableObject {
 				 newGO.transform.parent = ld.transform;
 				newGO.layer = 8;
 				 newGO.AddComponent<BoxCollider2D>();
-				newGO.GetComponent<BoxCollider2D>().offset =new Vector2(0.5f*(startP.x + i*square + topX), 0.5f*(startP.y + 15*square + topY));
+				newGO.GetComponent<BoxCollider2D>().offset =new Vector2(0.5f*(startP.x + (i+1)*square + topX), 0.5f*(startP.y + 15*square + topY));
 				newGO.GetComponent<BoxCollider2D>().size = new Vector2(0.1f, -(startP.y) + 15*square + topY);
 			}
 		}
@@ -86,7 +86,7 @@ public class EdgeFinder : ScriptableObject {
 				 newGO.transform.parent = ld.transform;
 				newGO.layer = 8;
 				 newGO.AddComponent<BoxCollider2D>();
-				newGO.GetComponent<BoxCollider2D>().offset =new Vector2(0.5f*(startP.x + 20*square + topX), 0.5f*(startP.y + j*square + topY));
+				newGO.GetComponent<BoxCollider2D>().offset =new Vector2(0.5f*(startP.x + 20*square + topX), 0.5f*(startP.y + (j+1)*square + topY));
 				newGO.GetComponent<BoxCollider2D>().size = new Vector2(-(startP.x) + 20*square + topX, 0.1f);
 			}
 		}

@@ -94,7 +94,11 @@ public class ElectronMoving : MonoBehaviour {
 		newY = Mathf.RoundToInt(myPos.y);
 
 		int theTile;
-		theTile = gl.ld.currentInfo[newX + newY*20];
+		theTile = 0;
+		if (newX >= 0 && newY >= 0 && newX < 20 && newY < 15)
+		{
+			theTile = gl.ld.currentInfo[newX + newY*20];
+		}
 		
 		if (theTile == 1 || theTile == 100)
 		{

@@ -81,9 +81,13 @@ public class ElectronMovingShrinking : MonoBehaviour
         bool hitStuff = false;
         int intX = Mathf.RoundToInt(myPos.x);
         int intY = Mathf.RoundToInt(myPos.y);
-        // The board is read as 20 columns in rows; this lookup runs before the edge test, so a
-        // position off the board indexes outside the layout.
-        int testVal = (int)gl.ld.currentInfo[intX + intY * 20];
+        // The board is read as 20 columns in rows; a position off the board reads as 0 and is
+        // caught by the edge test below.
+        int testVal = 0;
+        if (intX >= 0 && intY >= 0 && intX < 20 && intY < 15)
+        {
+            testVal = (int)gl.ld.currentInfo[intX + intY * 20];
+        }
         // going off the charts?
         if (testVal == 1)
         {

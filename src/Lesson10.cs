@@ -31,7 +31,7 @@ public class Lesson10 : MonoBehaviour {
 	
 	/// <summary>
 	/// Public so the spawned LessonLaserBeam segments can read it. Frame 1 sets 1 and switches to 0
-	/// after 3 seconds, frame 2 sets 3, frame 3 sets 2.
+	/// after 3 seconds if still shown, frame 2 sets 3, frame 3 sets 2.
 	/// </summary>
 	public int typeOfState;
 	
@@ -181,7 +181,9 @@ public class Lesson10 : MonoBehaviour {
 	
 	IEnumerator changeToFat (float delayIs) {
 		yield return new WaitForSeconds(delayIs);
-		typeOfState = 0;
+		if (currentFrame == 1) {
+			typeOfState = 0;
+		}
 	}
 
 	IEnumerator changeToWeird (float delayIs) {

@@ -205,7 +205,9 @@ public class Lesson_Generic : MonoBehaviour {
 		float width = GetWidth (tm);
 		// The font is resized so the text is about 500 units wide. For example, a width of 250 at
 		// size 20 becomes size 40.
-		tm.fontSize = Mathf.RoundToInt( 500.0f / width * tm.fontSize);
+		if (width > 0f) {
+			tm.fontSize = Mathf.RoundToInt( 500.0f / width * tm.fontSize);
+		}
 		
 		return pod;
 	}

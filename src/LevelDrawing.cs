@@ -675,16 +675,17 @@ public class LevelDrawing : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A zero code means this cell has no STM track, and the cell is left as it is.
+	/// A zero code means this cell has no STM track: its old track, if any, is removed and nothing
+	/// is drawn.
 	/// </summary>
 	public void drawIndividualSpotSTM (int i) {
 		int typeIs = currentInfoSTM[i];
-		if (typeIs == 0) {
-			return;
-		}
 		if (onScreenSTM [i] != null) {
 			Destroy (onScreenSTM[i]);
 			onScreenSTM[i] = null;
+		}
+		if (typeIs == 0) {
+			return;
 		}
 
 		int ii = i % 20;
@@ -769,7 +770,7 @@ public class LevelDrawing : MonoBehaviour {
 				willBeSurface = true;
 			}
 		}
-		if (i + 20 + 1 < currentInfo.Length) {
+		if (ii < 19 && i + 20 + 1 < currentInfo.Length) {
 			xyWall = isWallSidesDrawn (currentInfo[i+20+1]);
 			if (currentInfo[i+20+1] == 100) {
 				willBeSurface = true;

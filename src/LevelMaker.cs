@@ -995,7 +995,7 @@ public class LevelMaker:ScriptableObject
         stuffToSay[3] = "Well, that was easy, wasn't it?";
         stuffToSay[4] = "You can make and share as many levels as you want";
 
-        return stuffToSay[Mathf.FloorToInt(stuffToSay.Length * Random.value)];
+        return stuffToSay[Random.Range(0, stuffToSay.Length)];
     }
 
     private string randomTitle()
@@ -1067,7 +1067,7 @@ public class LevelMaker:ScriptableObject
         possNoun[25] = string.Empty;
         // An adjective, a space and a noun. The empty noun entry yields just the adjective
         // followed by a space.
-        return possAdj[Mathf.FloorToInt(Random.value * possAdj.Length)] + " " + possNoun[Mathf.FloorToInt(Random.value * possNoun.Length)];
+        return possAdj[Random.Range(0, possAdj.Length)] + " " + possNoun[Random.Range(0, possNoun.Length)];
 
     }
 

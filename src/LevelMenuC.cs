@@ -71,6 +71,9 @@ public class LevelMenuC : MonoBehaviour {
 		bPrev.enabled = false;
 		b5.enabled = false;
 		b6.enabled = false;
+		if (b7 != null) {
+			b7.enabled = false;
+		}
 		this.gameObject.SetActive(true);
 		
 		if (fullNameHolder != null) {

@@ -126,9 +126,9 @@ public class MinMaker : MonoBehaviour {
 		subTitleStuff.SetActive (false);
 
 		prevButton.SetActive (whichNumber > 0);
-		// Integer division happens before CeilToInt. For example, 25 levels give 26/13 = 2, so
-		// Next shows on pages 0 and 1.
-		nextButton.SetActive (whichNumber < Mathf.CeilToInt(((mc.gl.ld.lm.howManyUserLevels()) +1)/13));
+		// The levels and the blank slot after them fill the pages. For example, 25 levels give
+		// 26/13 = 2 pages, so Next shows on page 0 only.
+		nextButton.SetActive (whichNumber < Mathf.CeilToInt(((mc.gl.ld.lm.howManyUserLevels()) +1)/13f) - 1);
 		trashButton.SetActive (true);
 		loadButton.SetActive (true);
 
@@ -170,8 +170,8 @@ public class MinMaker : MonoBehaviour {
 		subTitleStuff.SetActive (true);
 
 		prevButton.SetActive (whichNumber > 0);
-		// Same paging rule as own levels, with 15 per page, e.g. 29 levels give 30/15 = 2.
-		nextButton.SetActive ((whichNumber < Mathf.CeilToInt(((mc.gl.ld.lm.howManyServerLevels())+1)/15)));
+		// Same paging rule as own levels, with 15 per page, e.g. 29 levels give 30/15 = 2 pages.
+		nextButton.SetActive ((whichNumber < Mathf.CeilToInt(((mc.gl.ld.lm.howManyServerLevels())+1)/15f) - 1));
 		trashButton.SetActive (false);
 		loadButton.SetActive (false);
 
@@ -471,9 +471,9 @@ public class MinMaker : MonoBehaviour {
 				startY *= -1f;
 
 				// last
+				howManyEnd = Mathf.Min(numNeeded+12, howMany);
 				howMuchWide =  howManyEnd - numNeeded - 7;
 				startX = -0.5f*howMuchWide*xIncr;
-				howManyEnd = Mathf.Min(numNeeded+12, howMany);
 				// Entries past numNeeded+12 are never assigned and stay at the zero position.
 				for (int i = numNeeded + 6; i < howManyEnd; i++) {
 					arrayOut[i] = new Vector3(startX + (i-numNeeded-6)*xIncr, startY + refYForFirst, 0f);

@@ -324,6 +324,9 @@ public class Molecule : ScriptableObject {
 				if (nucList [i].myMolecule.heatEnergy > 0 && heatEnergy == 0) {
 					addHeat (true, true);
 				}
+				for (int j = 0; j < nucList [i].myMolecule.bondList.Length; j++) {
+					Destroy (nucList [i].myMolecule.bondList [j]);
+				}
 				Destroy (nucList[i].myMolecule);
 			}
 			nucList [i].myMolecule = this;
@@ -430,7 +433,7 @@ public class Molecule : ScriptableObject {
 
 					if (index < lastOnLevel.Count && index>=0) {
 						int whichLevel = lastOnLevel [index];
-						if (whichLevel < electronStates.Length) {
+						if (whichLevel < electronStates.Length && electronStates [whichLevel] > 0) {
 							electronStates [lastOnLevel [index]]--;
 						}
 					}
@@ -1123,6 +1126,7 @@ public class Molecule : ScriptableObject {
 
 
 		// Only muon level 0 is visited, so only that muon orbit is drawn or hidden.
+		outermostMuonLayer = -1;
 		for (i = 0; i >= 0; i--) {
 			bool somethingHere = muonStates [i] > 0;
 			if (somethingHere && outermostMuonLayer==-1) {
@@ -1152,6 +1156,9 @@ public class Molecule : ScriptableObject {
 		}
 		if(outermostLayer==-1){
 			outermostLayer=0;
+		}
+		if(outermostMuonLayer==-1){
+			outermostMuonLayer=0;
 		}
 
 		if (atomCount == 1) {
@@ -1523,7 +1530,7 @@ public class Molecule : ScriptableObject {
 		for (int i = 0; i < atomCount; i++) {
 			// A helium needs its colour shown even without electrons if it holds a muon, and
 			// oxygen always shows its colour.
-			nucList [i].colorHolder.SetActive (electronCount > 0 || (protonCount == 2 && muonCount > 0) || oCount > 0);
+			nucList [i].colorHolder.SetActive (electronCount > 0 || (heCount > 0 && muonCount > 0) || oCount > 0);
 			if (i > 0) {
 				nucList [i].va.hideAllElectrons ();
 			}

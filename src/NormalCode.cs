@@ -97,7 +97,7 @@ public class NormalCode : MonoBehaviour {
 	}
 
 	private IEnumerator step2 () {
-		yield return new WaitForSeconds(0.7f);
+		yield return new WaitForSeconds(0.8f);
 
 		if (isNormal) {
 			xProtonShift = 0f;

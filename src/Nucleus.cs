@@ -429,7 +429,7 @@ public class Nucleus : MonoBehaviour {
       if (myMolecule.heatEnergy == 0) {
         // The exponent scales the damping with frame length; at 30 fps it is exactly 0.98 per
         // frame.
-        myVel = myVel * Mathf.Pow(slowDownFactor, 1.0f/(30.0f * deltaTimeIs));
+        myVel = myVel * Mathf.Pow(slowDownFactor, 30.0f * deltaTimeIs);
         
         float myVelMag2 = myVel.x * myVel.x + myVel.y * myVel.y;
         
@@ -438,7 +438,7 @@ public class Nucleus : MonoBehaviour {
           myVel = myVel / (Mathf.Sqrt(myVelMag2) / maxSpeed);
         }
       } else {
-        myVel = myVel * Mathf.Pow(slowDownFactor_Hot, 1.0f/(30.0f * deltaTimeIs));
+        myVel = myVel * Mathf.Pow(slowDownFactor_Hot, 30.0f * deltaTimeIs);
         
         float myVelMag2 = myVel.x * myVel.x + myVel.y * myVel.y;
         

@@ -22,6 +22,7 @@ public class QuickParticle : MonoBehaviour {
 
 	public void deactivateMe() {
 		if (myPS.isPlaying == false) {
+			gameObject.SetActive (false);
 			return;
 		}
 		myPS.Stop ();

@@ -149,6 +149,7 @@ public class ShareScreen : MonoBehaviour {
 	
 	public void showShare (string withNow, int newStyle) {
 		initialText = withNow;
+		styleIs = newStyle;
 
 		theCurrentLevel.text = "[Bond Breaker: " + withNow + "]";
 		theCurrentInput.value = "[Bond Breaker: " + withNow + "]";
@@ -198,7 +199,7 @@ public class ShareScreen : MonoBehaviour {
 	{
 		yield return www;
 
-		if (www.error == null) {
+		if (www.error == null && www.text.Split(new Char[] {'\"' }).Length > 15) {
 			string thePage = www.text;
 			string realPart = thePage.Split(new Char[] {'\"' })[15];
 			string[] removeBack = realPart.Split(new Char[] {'\\'});

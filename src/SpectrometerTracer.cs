@@ -51,8 +51,8 @@ public class SpectrometerTracer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each entry is x, y, type in z and facing in w, with facings 0 to 3 meaning left, up, right
-	/// and down. Each post is paired with the nearest post of the same type within 20 cells whose
+	/// Each entry is x, y, type in z and facing in w, with facings 0 to 3 meaning right, down, left
+	/// and up. Each post is paired with the nearest post of the same type within 20 cells whose
 	/// facing differs by 2, lying straight ahead on the same row or column. A matched pair builds
 	/// one filter and both entries are removed from the list.
 	/// </summary>

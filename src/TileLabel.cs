@@ -65,10 +65,9 @@ public class TileLabel : MonoBehaviour {
 
 		myTexture.color = randCol();
 
-		// Width and height stay at 1, so the whole texture is sampled, moved only by the offset
-		// above.
-		float fractW = 1f;
-		float fractH = 1f;
+		// Width and height are one 46-pixel tile, so each cell shows its own part of the texture.
+		float fractW = 46f/1023f;
+		float fractH = 46f/768f;
 
 		myTexture.uvRect = new Rect(fractX, fractY, fractW, fractH);
 	}

@@ -141,6 +141,9 @@ public class TitlePickerControl : MonoBehaviour
 		else if(theGO == titleList[2]){
 			centerInt = 2;
 			flc.makeAllLevelsMade(false);
+			if(!levelNotPos && lastAt3 != 3.1415927f){
+				flc.moveToPosition(lastAt3);
+			}
 			flc.mc.sc.gameObject.SetActive(false);
 			flc.mc.gl.ld.setChallengeImages(false);
 		}

@@ -139,7 +139,6 @@ public class WonScreen : MonoBehaviour {
 
 		iTween.ScaleFrom(knowledgeOrb, iTween.Hash("scale", new Vector3(0.1f,0.1f,1f), "amount",0, "easetype", iTween.EaseType.easeInBounce, "delay", 0.2f, "time",0.3f));
 		iTween.ScaleFrom(orbShadow, iTween.Hash("scale", new Vector3(0.1f,0.1f,1f), "amount",0, "easetype", iTween.EaseType.easeInBounce, "delay", 0.2f, "time",0.3f));
-		orbShadow.transform.localScale = new Vector3(1f,1f,1f);
 		bylawText.text = "Star-of-Wisdom Says:";
 		rewriteSuccessText();
 
@@ -169,7 +168,7 @@ public class WonScreen : MonoBehaviour {
 	public void rewriteSuccessText(){
 		// Rebuilt on every call, so entries set in the inspector are replaced.
 		coolPhrases = new string[]{"All Charged Up!", "Nice-o-trope!", "Electr-ON FIRE!", "Use E Force!", "na-NO WAY!", "Up and Atom!", "Molecool!", "Like a Pro-ton!"};
-		int whatPhrase = Mathf.FloorToInt(UnityEngine.Random.value*coolPhrases.Length);
+		int whatPhrase = UnityEngine.Random.Range(0, coolPhrases.Length);
 		string toSay = coolPhrases[whatPhrase];
 		yayText.text = toSay;
 	}

@@ -48,6 +48,9 @@ public class EditorAndCodeTests
 		string prefs = TempPrefs();
 		try {
 			GameHost h = NewLevelInEditor(prefs);
+			// A floor cell shows its own 46-pixel tile of the floor texture.
+			TileLabel floor = Engine.AllGameObjects().Select(g => g.GetComponent<TileLabel>()).First(t => t != null && t.gameObject.activeInHierarchy && t.whatAmINow == 0);
+			Assert.Equal(new Rect(floor.myX * 46f / 1023f, floor.myY * 46f / 768f, 46f / 1023f, 46f / 768f), floor.myTexture.uvRect);
 			Run(h, Pick(Goal), Cell(8, 2), Pick(ProtonPlayer), Cell(5, 3), Pick(Wall), Cell(7, 4),
 				Pick(Sign), Cell(17, 4), "type HintInput go: left; now",
 				Pick(Wall), "type HintInput level hint", "type TitleInput Up and over", "type AuthorInput Tester",

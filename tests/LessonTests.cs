@@ -1,6 +1,7 @@
 // Lessons before their levels and the easy/hard choice at the end of a basic category, by use
 // through the start's code (GameHost commands).
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static TestSupport;
@@ -35,7 +36,20 @@ public class LessonTests
 			Assert.DoesNotContain("lesson:", h.Show());
 			Assert.Equal(0, gl.catNow);
 			Assert.Equal(0, gl.levelNow);
-		} finally { File.Delete(path); }
+
+			// "Nanospheres" opens on Lesson10: a tap within its first 3 s moves on to frame 2,
+			// whose beam state stays 3.
+			LevelData.isChallenge = true;
+			h.InFrame(() => SceneBuilder.Menu.levelHit(6, 0));
+			h.Execute("frames 2");
+			Lesson10 l10 = Engine.AllGameObjects().Select(g => g.GetComponent<Lesson10>()).First(c => c != null);
+			Assert.Equal(1, l10.typeOfState);
+			Tap(h);
+			Assert.Equal(3, l10.typeOfState);
+			h.Execute("wait 4");
+			Assert.Contains("lesson: Lesson10(Clone) showing frame2", h.Show());
+			Assert.Equal(3, l10.typeOfState);
+		} finally { LevelData.isChallenge = false; File.Delete(path); }
 	}
 
 	[Fact]

@@ -92,6 +92,7 @@ public class LevelPiecesTests
 	public void CoinsAndGunsGiveElectronsAndWallsEndTheirFlight()
 	{
 		string p = TempPrefs();
+		int[] tiles = null, saved = null;
 		try {
 			// "Possibilities": the bare proton picks up the coin at (16,6); a second coin at (16,9)
 			// is left alone, since a hydrogen takes no second electron.
@@ -114,7 +115,24 @@ public class LevelPiecesTests
 			Assert.InRange(furthest, 18f, 18.5f);
 			Assert.True(Engine.AllGameObjects().Count(g => g.GetComponent<ElectronMoving>() != null) < 20);
 			Assert.Contains(SceneBuilder.Gl.nArray, n => !n.isPlayer && n.myMolecule.electronCount > 0);
-		} finally { File.Delete(p); }
+
+			// "Chaos" with a gun at (x,1) firing down through a gap in the bottom wall: the electron
+			// leaves the board and is removed.
+			h = Open(p, false, 1, 3, () => {
+				tiles = LevelData.LevelSetupList()[1][3].levelTiles;
+				saved = (int[])tiles.Clone();
+				int gunX = Enumerable.Range(2, 16).First(x => tiles[x + 20] == 0);
+				tiles[gunX + 20] = 33;
+				tiles[gunX] = 0;
+			});
+			float lowest = 0f;
+			for (int i = 0; i < 90; i++) {
+				h.Execute("frames 1");
+				foreach (GameObject g in Engine.AllGameObjects())
+					if (g.GetComponent<ElectronMoving>() != null) lowest = Math.Min(lowest, g.GetComponent<ElectronMoving>().myPos.y);
+			}
+			Assert.InRange(lowest, -1f, -0.3f);
+		} finally { if (saved != null) saved.CopyTo(tiles, 0); File.Delete(p); }
 	}
 
 	[Fact]

@@ -179,6 +179,15 @@ public class PlayTests
 			h.InFrame(() => gl.prevHit());
 			Assert.Equal(0, gl.levelNow);
 			Assert.True(gl.nextOn);
+
+			// Prev from the first STM level to "Stay Cool", which has no STM track: no track stays.
+			h.InFrame(() => mc.levelHit(6, 0));
+			h.Execute("wait 0.5");
+			Assert.True(Engine.AllGameObjects().Count(g => g.name == "STMTrack(Clone)") > 0);
+			h.InFrame(() => gl.prevHit());
+			h.Execute("wait 0.5");
+			Assert.Equal(8, gl.levelNow);
+			Assert.Equal(0, Engine.AllGameObjects().Count(g => g.name == "STMTrack(Clone)"));
 		} finally { File.Delete(p); }
 	}
 }

@@ -16,7 +16,7 @@ public class iTween : MonoBehaviour
 	float delay, time = 1f, elapsed;
 	EaseType ease = EaseType.easeOutExpo;
 	LoopType loop = LoopType.none;
-	bool isLocal, started, finished, reverse, fromGiven;
+	bool isLocal, started, finished, reverse, fromGiven, by;
 	Vector3 from, to, amount;
 	List<Fader> faders;
 
@@ -52,6 +52,8 @@ public class iTween : MonoBehaviour
 	public static void ScaleTo(GameObject target, Vector3 scale, float time) { ScaleTo(target, Hash("scale", scale, "time", time)); }
 	public static void ScaleFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Scale, true); }
 	public static void RotateTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Rotate, false); }
+	// Turns by "amount" (or x, y, z) whole revolutions from where it stands.
+	public static void RotateBy(GameObject target, Hashtable args) { iTween tw = Launch(target, args, Kind.Rotate, false); if (tw != null) tw.by = true; }
 	public static void FadeTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Fade, false); }
 	public static void FadeFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Fade, true); }
 	public static void PunchScale(GameObject target, Hashtable args) { Launch(target, args, Kind.PunchScale, false); }
@@ -65,9 +67,9 @@ public class iTween : MonoBehaviour
 		foreach (iTween t in target.GetComponents<iTween>()) { t.finished = true; Destroy(t); }
 	}
 
-	static void Launch(GameObject target, Hashtable raw, Kind kind, bool isFrom)
+	static iTween Launch(GameObject target, Hashtable raw, Kind kind, bool isFrom)
 	{
-		if (target == null) return;
+		if (target == null) return null;
 		// Keys lower-cased, whole and double numbers made float, as iTween does.
 		Hashtable a = new Hashtable();
 		foreach (DictionaryEntry e in raw)
@@ -101,6 +103,7 @@ public class iTween : MonoBehaviour
 				foreach (Fader f in tw.faders) { f.a1 = f.Get(); f.a0 = start; f.Set(start); }
 			}
 		}
+		return tw;
 	}
 
 	static List<Fader> FadersOf(GameObject go)
@@ -174,7 +177,7 @@ public class iTween : MonoBehaviour
 		switch (kind)
 		{
 			case Kind.Move: from = Current(); to = Aimed(from, "position"); break;
-			case Kind.Rotate: from = Current(); to = Aimed(from, "rotation"); break;
+			case Kind.Rotate: from = Current(); to = by ? from + Aimed(Vector3.zero, "amount") * 360f : Aimed(from, "rotation"); break;
 			case Kind.Scale: if (!fromGiven) { from = Current(); to = Aimed(from, "scale"); } break;
 			case Kind.Fade:
 				if (!fromGiven)

@@ -38,5 +38,8 @@ namespace UnityEngine
 
 		/// <summary>Uniform in [min, max], both ends included (as Unity).</summary>
 		public static float Range(float min, float max) { return min + (max - min) * value; }
+
+		/// <summary>Uniform in [min, max), max left out (as Unity).</summary>
+		public static int Range(int min, int max) { return max <= min ? min : min + (int)(Next() % (uint)(max - min)); }
 	}
 }
